@@ -43,6 +43,7 @@ namespace DBUpdater
             ErrorList.Columns.Add(new DataColumn("error_description"));
             ErrorList.Columns.Add(new DataColumn("object_name"));            
             _cm.Reconnect(connectionString);
+            if (_cm.ConnType == SupportedDbTypes.oracle) { LoadDictionary(); }
             LoadDBSchema();
             LoadXmlSchema(patchPath);
         }
@@ -70,7 +71,7 @@ namespace DBUpdater
         {
             try
             {
-                if (_cm.ConnType == SupportedDbTypes.sql)
+                if (_cm.ConnType == SupportedDbTypes.sqlserver)
                 {
                     LoadSqlServerSchema();
                 }
@@ -88,7 +89,7 @@ namespace DBUpdater
                 TransformSchema(DBSchema);
                 // Runs after TransformSchema so the SYS_ names already sit inside the merged "col
                 // ASC, col2 DESC" strings.
-                if(ConnType != SupportedDbTypes.sql){  FixedIndexColumnName();}
+                if(ConnType != SupportedDbTypes.sqlserver){  FixedIndexColumnName();}
             }
             catch (Exception ex)
             {
@@ -130,7 +131,7 @@ namespace DBUpdater
             List<string> _realColumnNamesOfIndexes = new List<string>();
             List<string> intersectionNamesOfIndexes = new List<string>();
             string finalIndexColumnString = null;
-            if (ConnType != SupportedDbTypes.sql)
+            if (ConnType != SupportedDbTypes.sqlserver)
             {
                 foreach (DataRow dr in DBSchema.Tables["index"].Rows)
                 {
@@ -212,7 +213,7 @@ namespace DBUpdater
                 // The file name is database name plus the local time to the minute in 12-hour
                 // form, for example "patches\Shop_2024-03-05_02-30.xml"; two exports in the same
                 // minute write the same file.
-                string path = @"patches\" + (_cm.ConnType == SupportedDbTypes.sql ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + DateTime.Now.ToString("_yyyy-MM-dd_hh-mm") + ".xml";
+                string path = @"patches\" + (_cm.ConnType == SupportedDbTypes.sqlserver ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + DateTime.Now.ToString("_yyyy-MM-dd_hh-mm") + ".xml";
                 SaveDbSchemaToXml(path);
 
                 LoadXmlSchema(path);
@@ -348,7 +349,7 @@ namespace DBUpdater
                 {   PatchOraIdentities(true, unsafe_mode); }
                 // Procedures, functions, triggers and views are patched here only for SQL Server;
                 // on Oracle this whole patch leaves them untouched.
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     if (!_patchOptions.ContainsKey("Patch Procedures") || _patchOptions["Patch Procedures"])
                     {   PatchProcedures(true, unsafe_mode); }
@@ -836,7 +837,7 @@ namespace DBUpdater
                     {
                         string type = dr["data_type"].ToString().Trim().ToLower();
                         //строковые и некоторые числовые типы данных могут иметь длину
-                        if (ConnType == SupportedDbTypes.sql)
+                        if (ConnType == SupportedDbTypes.sqlserver)
                         {
                             // ntext carries a length in the catalog; zero stops a "(n)" suffix
                             // being added.
@@ -1484,7 +1485,7 @@ namespace DBUpdater
                         }
                         else if (drFindIndex[0]["column_name"].ToString().ToUpper() != row["column_name"].ToString().ToUpper()
                                 || drFindIndex[0]["is_unique"].ToString() != row["is_unique"].ToString()
-                                || (ConnType == SupportedDbTypes.sql && drFindIndex[0]["is_clustered"].ToString() != row["is_clustered"].ToString()))
+                                || (ConnType == SupportedDbTypes.sqlserver && drFindIndex[0]["is_clustered"].ToString() != row["is_clustered"].ToString()))
                         {
                             ReplaceIndex(row);
                         }
@@ -1531,7 +1532,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     string sqlDroop = string.Format(@"IF EXISTS (SELECT * FROM sys.indexes WHERE [name]='{2}')
         	                    DROP INDEX [{2}] ON [{3}];
@@ -1598,7 +1599,7 @@ namespace DBUpdater
         private void AddIndex(DataRow row)
         {
             string commandText;
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 commandText = String.Format(@"CREATE {0} {1} INDEX [{2}] ON [{3}] ({4});"
                         , row["is_unique"], row["is_clustered"], row["index_name"], row["table_name"], row["column_name"]);
@@ -1619,7 +1620,7 @@ namespace DBUpdater
         /// </summary>
         private void ReplaceIndex(DataRow row)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 Helpers.ExecuteNonQuery(String.Format(@"IF EXISTS (SELECT * FROM sys.indexes WHERE [name]='{2}')
         	        DROP INDEX [{2}] ON [{3}];
@@ -1672,7 +1673,7 @@ namespace DBUpdater
                 {
                     SqlLog.ClearLor();
                 }
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     drsDb = DBSchema.Tables["index"].Select(string.Format("index_name='{0}' AND table_name='{1}'", indexName, tableName));
                 }
@@ -1694,7 +1695,7 @@ namespace DBUpdater
 
                 string commandText;
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     commandText = String.Format("DROP INDEX [{0}] ON {1}", indexName, tableName);
                 }
@@ -1704,7 +1705,7 @@ namespace DBUpdater
                 }
                 if (forceNewConnect)
                 {
-                    if (ConnType == SupportedDbTypes.sql)
+                    if (ConnType == SupportedDbTypes.sqlserver)
                     {
                         Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
                     }
@@ -1716,13 +1717,13 @@ namespace DBUpdater
                 }
                 else
                 {
-                    if (ConnType == SupportedDbTypes.sql)
+                    if (ConnType == SupportedDbTypes.sqlserver)
                     {
                         Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _cm.SqlTrans, _generateScriptOnly);
                     }
                     else
                     {
-                        Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _cm.SqlTrans, _generateScriptOnly);
+                        Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _cm.OraTrans, _generateScriptOnly);
                     }  
                 }
 
@@ -1743,7 +1744,7 @@ namespace DBUpdater
                 SqlLog.ClearLor();
                 DataRow[] drsDb = null;
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     drsDb = DBSchema.Tables["index"].Select(string.Format("index_name='{0}' AND table_name='{1}'", name, tableName));
                 }
@@ -1758,7 +1759,7 @@ namespace DBUpdater
 
 
                 _cm.CheckConnection(ConnectionState.Open);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}.{1}', '{2}'", tableName, name, newName), _cm.SqlConnection, _generateScriptOnly);
                 }
@@ -1828,7 +1829,7 @@ namespace DBUpdater
         /// </summary>
         private void AddProcedure(DataRow row, DataRow initialRow)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 string commandText = String.Format(@"IF (SELECT count(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE routine_name='{0}' AND ROUTINE_TYPE='PROCEDURE') > 0
                                             DROP PROCEDURE [{0}];", row["procedure_name"]);
@@ -1882,8 +1883,8 @@ namespace DBUpdater
 
             
             string path = System.IO.Directory.GetCurrentDirectory();
-            // The file name uses the SQL Server connection's database name.
-            localLog = _cm.SqlConnection.Database + "_" + name + ".txt";
+            // The file name uses the database name of the current connection.
+            localLog = (_cm.ConnType == SupportedDbTypes.sqlserver ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + "_" + name + ".txt";
             System.IO.File.WriteAllText(path + "\\DB_" + localLog, initialBody);
             System.IO.File.WriteAllText(path + "\\XML_" + localLog, finalBody);
             RunWinMarge(path,localLog);
@@ -1929,7 +1930,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     if (drsDb.Length <= 0)
                     {
@@ -1996,13 +1997,13 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
                 string commandText = String.Format("DROP PROCEDURE [{0}]", name);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
                 }
                 else
                 {
-                    Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly); 
+                    Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _generateScriptOnly); 
                 }
                 _cm.CheckConnection(ConnectionState.Closed);
 
@@ -2028,13 +2029,13 @@ namespace DBUpdater
 
                 
                 _cm.CheckConnection(ConnectionState.Open);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}', '{1}'", name, new_name), _cm.SqlConnection, _generateScriptOnly);
                 }
                 else
                 {
-                    Helpers.ExecuteNonQuery(string.Format("ALTER PROCEDURE {0} RENAME TO {1}", name, new_name), _cm.SqlConnection, _generateScriptOnly); 
+                    Helpers.ExecuteNonQuery(string.Format("ALTER PROCEDURE {0} RENAME TO {1}", name, new_name), _cm.OraConnection, _generateScriptOnly); 
                 }
                 
                 _cm.CheckConnection(ConnectionState.Closed);
@@ -2090,7 +2091,7 @@ namespace DBUpdater
 
         private void AddFunction(DataRow row, DataRow initialRow)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 string commandText = String.Format(@"IF (SELECT count(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE routine_name='{0}' AND ROUTINE_TYPE='FUNCTION') > 0
                                             DROP FUNCTION [{0}];", (row["function_name"]));
@@ -2141,7 +2142,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     if (drsDb.Length <= 0)
                     {
@@ -2210,13 +2211,13 @@ namespace DBUpdater
                 _cm.CheckConnection(ConnectionState.Open);
                 string commandText = String.Format("DROP FUNCTION {0}", name);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
                 }
                 else
                 {
-                    Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
+                    Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _generateScriptOnly);
                 }
                 _cm.CheckConnection(ConnectionState.Closed);
                 DBSchema.Tables["function"].Rows.Remove(drsDb[0]);
@@ -2241,13 +2242,13 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}', '{1}'", name, newName), _cm.SqlConnection, _generateScriptOnly); 
                 }
                 else
                 {
-                    Helpers.ExecuteNonQuery(string.Format("ALTER FUNCTION {0} RENAME TO {1}", name, newName), _cm.SqlConnection, _generateScriptOnly); 
+                    Helpers.ExecuteNonQuery(string.Format("ALTER FUNCTION {0} RENAME TO {1}", name, newName), _cm.OraConnection, _generateScriptOnly); 
                 }
                 _cm.CheckConnection(ConnectionState.Closed);
                 drsDb[0]["function_name"] = newName;
@@ -2334,7 +2335,7 @@ namespace DBUpdater
         /// </summary>
         private void AddView(DataRow row, DataRow initialRow)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 OleDbCommand cmd = new OleDbCommand("", _cm.SqlConnection, _cm.SqlTrans);
                 Helpers.ExecuteAndLogSql(String.Format(@"IF (SELECT count(*) FROM sys.sql_modules AS m LEFT JOIN sys.objects AS o ON (m.object_id = o.object_id)
@@ -2392,7 +2393,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     if (drsDb.Length <= 0)
                     {
@@ -2459,7 +2460,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
                 string commandText = String.Format("DROP VIEW {0}", name);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
                 }
@@ -2491,7 +2492,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}', '{1}'", name, new_name), _cm.SqlConnection, _generateScriptOnly);
                 }
@@ -2565,7 +2566,7 @@ namespace DBUpdater
         private void AddTrigger(DataRow row, DataRow initialRow)
         {
 
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 string commandText = string.Format(@"IF (SELECT count(*) FROM sys.sql_modules AS m LEFT JOIN sys.objects AS o ON (m.object_id = o.object_id)
                                            WHERE o.name = '{0}' AND o.type_desc LIKE '%TRIGGER%') > 0
@@ -2617,7 +2618,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     if (drsDb.Length <= 0)
                     {
@@ -2681,7 +2682,7 @@ namespace DBUpdater
                 }
                 _cm.CheckConnection(ConnectionState.Open);
                 string commandText = String.Format("DROP TRIGGER {0}", name);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
                 }
@@ -2714,7 +2715,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}', '{1}'", name, new_name), _cm.SqlConnection, _generateScriptOnly);
                 }
@@ -2755,7 +2756,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
                 string commandText = String.Format("ALTER TABLE [{0}] DROP CONSTRAINT [{1}]", tableName, constraintName);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly); 
                 }
@@ -2787,7 +2788,7 @@ namespace DBUpdater
 
 
                 _cm.CheckConnection(ConnectionState.Open);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}', '{1}'", name, newName), _cm.SqlConnection, _generateScriptOnly); 
                 }
@@ -2912,7 +2913,7 @@ namespace DBUpdater
 
             StringBuilder sbSQL = new StringBuilder();
 
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 // When only the name differs, a rename replaces the whole drop-and-recreate.
                 if (drMainTable.Length > 0 && row["table_name"].ToString().ToUpper() == drMainTable[0]["table_name"].ToString().ToUpper()
@@ -3022,7 +3023,7 @@ namespace DBUpdater
         /// </summary>
         private void CreatePrimaryKey(DataRow xmlRow)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 Helpers.ExecuteNonQuery(string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{1}] PRIMARY KEY ({2})", xmlRow["table_name"], xmlRow["primary_key_name"], xmlRow["column_name"]),
                 _cm.SqlConnection, _cm.SqlTrans, _generateScriptOnly); 
@@ -3058,7 +3059,7 @@ namespace DBUpdater
 
         private void RenamePrimaryKey(DataRow xmlRow, DataRow dbRow)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 Helpers.ExecuteNonQuery(string.Format("EXEC sp_rename '{0}', '{1}'", dbRow["primary_key_name"],
                     xmlRow["primary_key_name"]), _cm.SqlConnection, _cm.SqlTrans, _generateScriptOnly);
@@ -3143,7 +3144,7 @@ namespace DBUpdater
                 _cm.CheckConnection(ConnectionState.Open);
 
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(String.Format(@"IF EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE constraint_name='{1}')
         	                    ALTER TABLE [{0}] DROP CONSTRAINT [{1}]
@@ -3191,7 +3192,7 @@ namespace DBUpdater
 
         private void AddForeignKey(DataRow row)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 Helpers.ExecuteNonQuery(String.Format(@"IF EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS WHERE constraint_name='{1}')
         	        ALTER TABLE [{0}] DROP CONSTRAINT [{1}]
@@ -3284,7 +3285,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
 
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(String.Format(@"ALTER TABLE [{0}] ADD CONSTRAINT [{1}] UNIQUE ({2});",
                         dr["table_name"], dr["unique_name"], dr["column_name"]), _cm.SqlConnection, _cm.SqlTrans, _generateScriptOnly); 
@@ -3322,7 +3323,7 @@ namespace DBUpdater
 
         private void AddUnique(DataRow row)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 Helpers.ExecuteNonQuery(String.Format(@"ALTER TABLE [{0}] ADD CONSTRAINT [{1}] UNIQUE ({2});",
                     row["table_name"], row["unique_name"], row["column_name"]), _cm.SqlConnection, 
@@ -3339,7 +3340,7 @@ namespace DBUpdater
 
         private void RenameUnique(DataRow xmlRow, DataRow dbRow)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 Helpers.ExecuteNonQuery(string.Format("EXEC sp_rename '{0}', '{1}'", dbRow["unique_name"],
                     xmlRow["unique_name"]), _cm.SqlConnection, _cm.SqlTrans, _generateScriptOnly);
@@ -3367,7 +3368,7 @@ namespace DBUpdater
         /// </summary>
         private void AddSqlIdentity(DataRow row)
         {
-            if (ConnType != SupportedDbTypes.sql) return;
+            if (ConnType != SupportedDbTypes.sqlserver) return;
 
             DataRow[] drMainTable = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}'", row["table_name"]));
             DataRow[] drForeign = DBSchema.Tables["foreign_key"].Select(string.Format("primary_table_name='{0}' AND primary_column_name='{1}'", row["table_name"], row["column_name"]));
@@ -3499,7 +3500,7 @@ namespace DBUpdater
 
                 _cm.CheckConnection(ConnectionState.Open);
                 _cm.BeginTransaction();
-                if (ConnType != SupportedDbTypes.sql) return;
+                if (ConnType != SupportedDbTypes.sqlserver) return;
 
                 DataRow[] drMainTable = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}'", tableName));
                 DataRow[] drForeign = DBSchema.Tables["foreign_key"].Select(string.Format("primary_table_name='{0}' AND primary_column_name='{1}'", tableName, columnName));
@@ -3649,7 +3650,7 @@ namespace DBUpdater
         /// </summary>
         private void PatchSqlIdentities()
         {
-            if (ConnType != SupportedDbTypes.sql || XMLSchema.Tables.IndexOf("identity") < 0) return;
+            if (ConnType != SupportedDbTypes.sqlserver || XMLSchema.Tables.IndexOf("identity") < 0) return;
 
             bool askUser = true;
             _cm.CheckConnection(ConnectionState.Open);
@@ -3809,7 +3810,7 @@ namespace DBUpdater
         {
             _generateScriptOnly = false;
             SqlLog.ClearLor();
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 PatchSqlIdentity(tableName, forceNewConnect);
                 return;
@@ -3828,7 +3829,7 @@ namespace DBUpdater
         /// </summary>
         private void CreateTable(DataRow row, bool isIdentity, bool isNotForReplication)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 string commandText = string.Format(@"CREATE TABLE [{0}]([{1}] {2} {3} {4} {5} NULL {6})",
                     row["table_name"], row["column_name"], row["data_type"], isIdentity ? "identity(1,1)" : "", isIdentity && isNotForReplication ? "NOT FOR REPLICATION" : "",
@@ -3865,7 +3866,7 @@ namespace DBUpdater
                 }
 
                 _cm.CheckConnection(ConnectionState.Open);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     string commandText = string.Format("DROP TABLE [{0}]", tableName);
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly); 
@@ -3934,7 +3935,7 @@ namespace DBUpdater
 
 
                 _cm.CheckConnection(ConnectionState.Open);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}', '{1}'", name, newName), _cm.SqlConnection, 
                         _generateScriptOnly);
@@ -4029,7 +4030,7 @@ namespace DBUpdater
 
         private void AddColumn(DataRow row, bool isIdentity, bool isNotForReplication)
         {
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 string commandText = string.Format("ALTER TABLE [{0}] ADD [{1}] {2} {3} {4} {5} NULL {6}",
                     row["table_name"], row["column_name"], row["data_type"], isIdentity ? "identity(1,1)" : "", isIdentity && isNotForReplication ? "NOT FOR REPLICATION" : "",
@@ -4062,7 +4063,7 @@ namespace DBUpdater
                 return;
             }
 
-            if (ConnType != SupportedDbTypes.sql) return;
+            if (ConnType != SupportedDbTypes.sqlserver) return;
 
             // Before a nullable column becomes NOT NULL, any NULL values must be filled, or ALTER
             // COLUMN fails.
@@ -4120,7 +4121,7 @@ namespace DBUpdater
             string formattedInit = initialRow["column_default"].ToString().TrimEnd(new char[] { ' ' });
             if (formattedtemp == (formattedInit.Trim(new char[] { '(', ')' }))) { return; }
 
-            if (ConnType == SupportedDbTypes.sql)
+            if (ConnType == SupportedDbTypes.sqlserver)
             {
                 // SQL Server defaults are constraints; the existing one is found through the
                 // sysobjects/syscolumns link and dropped before a new one is added.
@@ -4226,7 +4227,7 @@ namespace DBUpdater
                     DataRow[] drNotForReplication = null;
                     // Identity flags matter only on SQL Server, where identity is set when the
                     // column is created.
-                    if (ConnType == SupportedDbTypes.sql && XMLSchema.Tables.IndexOf("identity") >= 0)
+                    if (ConnType == SupportedDbTypes.sqlserver && XMLSchema.Tables.IndexOf("identity") >= 0)
                     {
                         drNotForReplication = XMLSchema.Tables["identity"].Select(string.Format("table_name='{0}' AND column_name='{1}'",
                             dr["table_name"], dr["column_name"]));
@@ -4295,7 +4296,7 @@ namespace DBUpdater
                                         }
                                     }
 
-                                    if (ConnType == SupportedDbTypes.sql)
+                                    if (ConnType == SupportedDbTypes.sqlserver)
                                     {
                                         AlterColumnTypeNullable(dr, colListDB[index]);
                                     }
@@ -4387,7 +4388,7 @@ namespace DBUpdater
                 if (colListDB.Length <= 0)
                 {
                     CreateTable(dr, isIdentity, isNotForReplication);
-                    if (ConnType == SupportedDbTypes.sql)
+                    if (ConnType == SupportedDbTypes.sqlserver)
                     {
                         if (isIdentity)
                         {
@@ -4412,7 +4413,7 @@ namespace DBUpdater
                     if (index < 0)
                     {
                         AddColumn(dr, isIdentity, isNotForReplication);
-                        if (ConnType == SupportedDbTypes.sql)
+                        if (ConnType == SupportedDbTypes.sqlserver)
                         {
                             if (isIdentity)
                             {
@@ -4437,7 +4438,7 @@ namespace DBUpdater
                                     }
                                 }
 
-                                if (ConnType == SupportedDbTypes.sql)
+                                if (ConnType == SupportedDbTypes.sqlserver)
                                 {
                                     AlterColumnTypeNullable(dr, colListDB[index]);
                                 }
@@ -4514,7 +4515,7 @@ namespace DBUpdater
                 _cm.CheckConnection(ConnectionState.Open);
                 
                 string commandText = String.Format("ALTER TABLE [{0}] DROP COLUMN [{1}]", tableName, columnName);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly); 
                 }
@@ -4589,7 +4590,7 @@ namespace DBUpdater
                 }
 
                 _cm.CheckConnection(ConnectionState.Open);
-                if (ConnType == SupportedDbTypes.sql)
+                if (ConnType == SupportedDbTypes.sqlserver)
                 {
                     Helpers.ExecuteNonQuery(string.Format("sp_rename '{0}.{1}', '{2}'", tableName, name, newName),
                     _cm.SqlConnection, _generateScriptOnly);

@@ -11,7 +11,6 @@ using System.Xml.Schema;
 using System.Security.Cryptography;
 using System.Data.Odbc;
 using System.Resources;
-using LicManager;
 
 namespace DBUpdater
 {

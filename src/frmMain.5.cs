@@ -10,7 +10,6 @@ using System.Net.Mail;
 using Microsoft.Win32;
 
 using UrielGuy.SyntaxHighlightingTextBox;
-using LicenseManager;
 
 #endregion
 

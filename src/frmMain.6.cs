@@ -219,10 +219,10 @@ namespace DBUpdater {
             this.FillTv("xml");
             this.FillTv("sql");
             this.FillErrorList(false, true);
-            if (this._schemaManager.SQLLog.Length > 0)
+            if (_schemaManager.SQLLog.Length > 0)
                 this.bShowSqlLog.Enabled = true;
             ShowLoad("db", false);
-            if (this._schemaManager.SQLLog.Length > 0)
+            if (_schemaManager.SQLLog.Length > 0)
                 this.bShowSqlLog.Enabled = true;
         }
 
@@ -235,7 +235,7 @@ namespace DBUpdater {
             this.FillTv("xml");
             this.FillTv("sql");
             this.FillErrorList(false, true);
-            if (this._schemaManager.SQLLog.Length > 0)
+            if (_schemaManager.SQLLog.Length > 0)
                 this.bShowSqlLog.Enabled = true;
             ShowLoad("db", false);
         }
@@ -253,7 +253,7 @@ namespace DBUpdater {
                 this.FillTv("xml");
                 this.FillTv("sql");
                 this.FillErrorList(false, true);
-                if (this._schemaManager.SQLLog.Length > 0)
+                if (_schemaManager.SQLLog.Length > 0)
                     this.bShowSqlLog.Enabled = true;
                 ShowLoad("db", false);
                 // After a custom patch the tree colors no longer match the schemas, so filtering
@@ -528,7 +528,7 @@ namespace DBUpdater {
         private void tsbClearErrorList_Click(object sender, EventArgs e) {
             // Clone copies the table's columns but none of its rows, so the grid empties while
             // keeping its layout.
-            this.dgvErrorList.DataSource = this._schemaManager.ErrorList.Clone();
+            this.dgvErrorList.DataSource = _schemaManager.ErrorList.Clone();
         }
 
         private void tsbSaveSqlLog_Click(object sender, EventArgs e) {

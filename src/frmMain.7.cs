@@ -100,10 +100,10 @@ namespace DBUpdater
 								break;
 						}
 
-                        // On oracle9i the cloned column keeps its child nodes. Otherwise the
+                        // On SQL Server the cloned column keeps its child nodes. Otherwise the
                         // children are dropped and the sequence and identity trigger are re-added
                         // only when they are found in the freshly patched DB schema.
-                        if (_schemaManager.ConnType == OraDBTypes.oracle9i)
+                        if (_schemaManager.ConnType == SupportedDbTypes.sqlserver)
                         {
                             __node.Nodes.Insert(colPos, (TreeNode)_selectedDbNode.Clone());
                         }
@@ -248,10 +248,10 @@ namespace DBUpdater
 						if (__nodes.Length > 0)
 						{
 							__node = __nodes[0];
-							// On oracle9i the identity node is simply moved to the top. Otherwise
+							// On SQL Server the identity node is simply moved to the top. Otherwise
 							// its children are rebuilt as the generated sequence and trigger, and
 							// the node is also listed under the Triggers group.
-							if (_schemaManager.ConnType == OraDBTypes.oracle9i)
+							if (_schemaManager.ConnType == SupportedDbTypes.sqlserver)
 							{
 								__node.Nodes.RemoveByKey(_selectedDbNode.Name);
 								__node.Nodes.Insert(0, (TreeNode)_selectedDbNode.Clone());

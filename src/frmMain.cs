@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SQLDBAdapter;
-using UpdateSchema;
 using System.Data.OracleClient;
-using AppXMLLogder;
 
 
 namespace DBUpdater

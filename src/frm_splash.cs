@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace DBUpdater
+{
+    /// <summary>
+    /// Borderless window with the logo, shown by frmMain's constructor while the configured
+    /// schema loads.
+    /// </summary>
+    public partial class frm_splash : Form
+    {
+        public frm_splash()
+        {
+            InitializeComponent();
+        }
+    }
+}

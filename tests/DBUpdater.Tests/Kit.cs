@@ -1,0 +1,101 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DBUpdater.Tests
+{
+    /// <summary>
+    /// Reaches the program's own handlers and fields, and answers the modal dialogs they open.
+    /// </summary>
+    static class Kit
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static Kit()
+        {
+            // LoadDictionary reads types.xml beside the running executable, here the test host.
+            File.Copy("types.xml", Path.Combine(Application.StartupPath, "types.xml"), true);
+        }
+
+        /// <summary>A fresh copy of the sample catalogs and patch.</summary>
+        public static string Catalogs()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dbu_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string file in Directory.GetFiles("catalogs"))
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            return dir;
+        }
+
+        public static string SqlConn(string dir) { return "Type=sqlserver;Data Source=" + dir + ";Initial Catalog=Shop;Uid=sa;Pwd=sa;Provider=SQLOLEDB"; }
+        public static string OraConn(string dir) { return "Type=oracle;Data Source=" + dir + ";User id=ShopOra;Password=shop;Integrated Security=no"; }
+        public static string Patch(string dir) { return Path.Combine(dir, "Shop_patch.xml"); }
+        public static string Journal(string dir, string catalog) { string p = Path.Combine(dir, catalog + ".sql"); return File.Exists(p) ? File.ReadAllText(p) : ""; }
+
+        /// <summary>The main window as the program starts it, then pointed at a private catalog copy.</summary>
+        public static frmMain Main(string dir, bool oracle = false)
+        {
+            frmMain form = new frmMain();
+            Call(form, "CreateSchema", Patch(dir), oracle ? OraConn(dir) : SqlConn(dir));
+            return form;
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, Any);
+            if (field != null) return (T)field.GetValue(target is Type ? null : target);
+            return (T)type.GetProperty(name, Any).GetValue(target is Type ? null : target, null);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            foreach (MethodInfo method in type.GetMethods(Any))
+                if (method.Name == name && method.GetParameters().Length == args.Length)
+                {
+                    try { return method.Invoke(target is Type ? null : target, args); }
+                    catch (TargetInvocationException ex) { throw ex.InnerException; }
+                }
+            throw new MissingMethodException(type.Name, name);
+        }
+
+        /// <summary>Runs a menu or toolbar handler of the main window.</summary>
+        public static void Click(frmMain form, string handler) { Call(form, handler, null, EventArgs.Empty); }
+
+        public static TreeView Tree(frmMain form, bool xml) { return Get<TreeView>(form, xml ? "tvXmlSchema" : "tvDbSchema"); }
+
+        public static TreeNode Node(TreeView tree, string key) { TreeNode[] nodes = tree.Nodes.Find(key, true); return nodes.Length > 0 ? nodes[0] : null; }
+
+        public static SchemaManager Manager { get { return frmMain.SchemaManagerInstance; } }
+
+        /// <summary>
+        /// Runs act while every modal dialog that opens is handed to answer, which may set its
+        /// controls and returns the result that closes it. Gives back the captions of the dialogs.
+        /// </summary>
+        public static List<string> Answer(Action act, Func<Form, DialogResult> answer = null)
+        {
+            List<string> captions = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in new ArrayList(Application.OpenForms))
+                    if (form.Modal && form.Visible && form.DialogResult == DialogResult.None)
+                    {
+                        captions.Add(form.Text);
+                        form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                    }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return captions;
+        }
+    }
+}
