@@ -17,8 +17,9 @@ namespace System.Windows.Forms
         public ScrollNotifiedTreeView()
         {
             // Mono's TreeView is drawn in managed code, with its own VScrollBar kept in the private
-            // field "vbar"; that bar sends no WM_VSCROLL, so its Scroll event (raised only for the
-            // user's clicks and drags) is followed instead. Windows' TreeView has no such field.
+            // field "vbar". That bar sends the tree WM_VSCROLL before it moves (and none after a
+            // page click), so its Scroll event, raised only for the user's clicks and drags, is
+            // followed too. Windows' TreeView has no such field.
             FieldInfo vbar = typeof(TreeView).GetField("vbar", BindingFlags.NonPublic | BindingFlags.Instance);
             ScrollBar bar = (vbar != null) ? vbar.GetValue(this) as ScrollBar : null;
             if (bar != null)
@@ -26,8 +27,8 @@ namespace System.Windows.Forms
         }
 
         /// <summary>
-        /// The message is handled first, so the tree has already moved when Scroll is raised. Both
-        /// Windows and Mono pass the mouse wheel through here; WM_VSCROLL comes only on Windows.
+        /// The message is handled first, so on Windows the tree has already moved when Scroll is
+        /// raised. Mono passes the mouse wheel through here as well.
         /// </summary>
         protected override void WndProc(ref Message m)
         {

@@ -109,9 +109,9 @@ namespace DBUpdater
             {
                 // The comparison is case-sensitive. Any other Type value selects SqlServer.
                 if (connectionStringBuilder["Type"].ToString() == "oracle")
-                    rbOracle.Select();
+                    rbOracle.Checked = true;
                 else
-                    rbSqlserver.Select();
+                    rbSqlserver.Checked = true;
 
             }
 

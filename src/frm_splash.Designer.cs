@@ -23,12 +23,14 @@ namespace DBUpdater
             // 
             // pb_logo
             // 
+            this.pb_logo.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pb_logo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pb_logo.Image = global::DBUpdater.Properties.Resources.logo;
             this.pb_logo.Location = new System.Drawing.Point(0, 0);
             this.pb_logo.Margin = new System.Windows.Forms.Padding(0);
             this.pb_logo.Name = "pb_logo";
-            this.pb_logo.Size = new System.Drawing.Size(300, 200);
-            this.pb_logo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pb_logo.Size = new System.Drawing.Size(400, 240);
+            this.pb_logo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pb_logo.TabIndex = 0;
             this.pb_logo.TabStop = false;
             // 
@@ -36,10 +38,8 @@ namespace DBUpdater
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
-            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.BackColor = System.Drawing.Color.FromArgb(247, 243, 247);
-            this.ClientSize = new System.Drawing.Size(300, 200);
+            this.ClientSize = new System.Drawing.Size(400, 240);
             this.Controls.Add(this.pb_logo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frm_splash";

@@ -69,18 +69,6 @@ namespace WinMergeStandIn
         {
             int n = x.Length, m = y.Length;
             bool identical = true;
-            if ((long)n * m > 20000000)
-            {
-                // Too big for the table: compare line by line.
-                for (int i = 0; i < Math.Max(n, m); i++)
-                    if (i >= n || i >= m || x[i] != y[i])
-                    {
-                        if (i < n) Console.WriteLine("< {0}: {1}", i + 1, x[i]);
-                        if (i < m) Console.WriteLine("> {0}: {1}", i + 1, y[i]);
-                        identical = false;
-                    }
-                return identical;
-            }
             // lcs[i, j] = length of the longest common subsequence of x[i..] and y[j..].
             int[,] lcs = new int[n + 1, m + 1];
             for (int i = n - 1; i >= 0; i--)

@@ -75,6 +75,19 @@ namespace DBUpdater.Tests
 
         public static SchemaManager Manager { get { return frmMain.SchemaManagerInstance; } }
 
+        /// <summary>Answers a file dialog with the path, as a user types it and clicks Open or Save.</summary>
+        public static DialogResult ChooseFile(Form dialog, string path)
+        {
+            Button ok = null;
+            foreach (Control control in dialog.Controls)
+            {
+                if (control is ComboBox && control.Text == "") control.Text = path;
+                if (control is Button && (control.Text == "Open" || control.Text == "Save")) ok = (Button)control;
+            }
+            ok.PerformClick();
+            return DialogResult.None;
+        }
+
         /// <summary>
         /// Runs act while every modal dialog that opens is handed to answer, which may set its
         /// controls and returns the result that closes it. Gives back the captions of the dialogs.
@@ -82,14 +95,16 @@ namespace DBUpdater.Tests
         public static List<string> Answer(Action act, Func<Form, DialogResult> answer = null)
         {
             List<string> captions = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in new ArrayList(Application.OpenForms))
-                    if (form.Modal && form.Visible && form.DialogResult == DialogResult.None)
+                    if (form.Modal && form.Visible && answered.Add(form))
                     {
                         captions.Add(form.Text);
-                        form.DialogResult = answer == null ? DialogResult.OK : answer(form);
+                        DialogResult result = answer == null ? DialogResult.OK : answer(form);
+                        if (result != DialogResult.None) form.DialogResult = result;
                     }
             };
             timer.Start();

@@ -1,0 +1,83 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DBUpdater.Tests
+{
+    public class CompareTests
+    {
+        static string Count(frmMain form, string label) { return Kit.Get<ToolStripStatusLabel>(form, label).Text; }
+
+        [Fact]
+        public void CompareColoursBothTreesAndCountsTheDifferences()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs());
+            Kit.Click(form, "tsbCompare_Click");
+            TreeView xml = Kit.Tree(form, true), db = Kit.Tree(form, false);
+            Assert.Equal(Color.Orange, Kit.Node(xml, "column: Customers|Phone").ForeColor);
+            Assert.Equal(Color.Red, Kit.Node(xml, "column: Orders|Total").ForeColor);
+            Assert.Equal(Color.Orange, Kit.Node(db, "column: Customers|Fax").ForeColor);
+            Assert.Equal(Color.Red, Kit.Node(xml, "primary_key: Orders|PK_Orders_OrderId").ForeColor);
+            Assert.Equal(Color.Red, Kit.Node(xml, "index: Orders|IX_Orders_OrderDate").ForeColor);
+            Assert.Equal(Color.Red, Kit.Node(xml, "procedure: AddOrder").ForeColor);
+            Assert.Equal(Color.Orange, Kit.Node(xml, "view: v_Products").ForeColor);
+            Assert.Equal(Color.DarkGray, Kit.Node(xml, "table: Customers").ForeColor);
+            Assert.Equal(Color.Black, Kit.Node(xml, "column: Customers|Name").ForeColor);
+            Assert.Equal("11", Count(form, "tsslblXmlRed"));
+            Assert.Equal("12", Count(form, "tsslblXmlOrange"));
+            Assert.Equal("2", Count(form, "tsslblDbOrange"));
+            Assert.True(Kit.Get<ToolStripButton>(form, "tsbFilterXmlSchemaOut").Enabled);
+        }
+
+        [Fact]
+        public void CustomCompareRunsOnlyTheCheckedComparisons()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs());
+            Kit.Answer(() => Kit.Click(form, "tssbCustomCompare_Click"), dialog =>
+            {
+                CheckedListBox options = ((frm_compare_options)dialog).CheckList;
+                options.SetItemChecked(options.Items.IndexOf("Compare Indexes"), false);
+                options.SetItemChecked(options.Items.IndexOf("Compare Column Order"), true);
+                return DialogResult.OK;
+            });
+            TreeView xml = Kit.Tree(form, true);
+            Assert.Equal(Color.Black, Kit.Node(xml, "index: Orders|IX_Orders_OrderDate").ForeColor);
+            Assert.Equal(Color.Red, Kit.Node(xml, "column: Orders|Total").ForeColor);
+            // Phone takes Fax's place, so Created keeps its position and no table is out of order.
+            Assert.Equal("0", Count(form, "tsslblXmlBrown"));
+        }
+
+        [Fact]
+        public void FilterKeepsOnlyDifferencesAndShowAllBringsTheRestBack()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs());
+            Kit.Click(form, "tsbCompare_Click");
+            Kit.Click(form, "tsbFilterXmlSchemaOut_Click");
+            TreeView xml = Kit.Tree(form, true);
+            Assert.Null(Kit.Node(xml, "table: KK_version"));
+            Assert.NotNull(Kit.Node(xml, "table: Customers"));
+            Kit.Click(form, "tsbFilterXmlSchemaIn_Click");
+            Assert.NotNull(Kit.Node(xml, "table: KK_version"));
+            Assert.Equal(Color.Red, Kit.Node(xml, "column: Orders|Total").ForeColor);
+        }
+
+        [Fact]
+        public void ScrollButtonsStepToTheNextAndPreviousDifference()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs());
+            form.Show();
+            Kit.Click(form, "tsbCompare_Click");
+            TreeView xml = Kit.Tree(form, true);
+            xml.Nodes[0].EnsureVisible();
+            Application.DoEvents();
+            Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollDownXml"), System.EventArgs.Empty);
+            TreeNode top = (TreeNode)Kit.Call(form, "FindTopVisibleNode", xml.Nodes);
+            Assert.NotEqual(Color.Black, top.ForeColor);
+            Assert.NotEqual("Tables", top.Name);
+            Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollUpXml"), System.EventArgs.Empty);
+            TreeNode back = (TreeNode)Kit.Call(form, "FindTopVisibleNode", xml.Nodes);
+            Assert.True(back.Index < top.Index || back.Level < top.Level);
+            form.Close();
+        }
+    }
+}
