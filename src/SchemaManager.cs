@@ -273,7 +273,7 @@ namespace DBUpdater
         {
             _cm.CheckConnection(ConnectionState.Open);
             string commandText = string.Format("UPDATE KK_version SET ix={0}", ver);
-            Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, false);
+            Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
             _cm.CheckConnection(ConnectionState.Closed);
         }
 

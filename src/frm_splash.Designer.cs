@@ -23,7 +23,6 @@ namespace DBUpdater
             // 
             // pb_logo
             // 
-            this.pb_logo.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pb_logo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pb_logo.Image = global::DBUpdater.Properties.Resources.logo;
             this.pb_logo.Location = new System.Drawing.Point(0, 0);

@@ -75,6 +75,9 @@ namespace DBUpdater.Tests
 
         public static SchemaManager Manager { get { return frmMain.SchemaManagerInstance; } }
 
+        /// <summary>The text of a message box.</summary>
+        public static string Message(Form box) { return Get<string>(box, "msgbox_text"); }
+
         /// <summary>Answers a file dialog with the path, as a user types it and clicks Open or Save.</summary>
         public static DialogResult ChooseFile(Form dialog, string path)
         {
@@ -100,9 +103,10 @@ namespace DBUpdater.Tests
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in new ArrayList(Application.OpenForms))
-                    if (form.Modal && form.Visible && answered.Add(form))
+                    if (form.Modal && form.Visible && form.DialogResult == DialogResult.None)
                     {
-                        captions.Add(form.Text);
+                        // A result set before the dialog's loop starts is reset, so this may run twice.
+                        if (answered.Add(form)) captions.Add(form.Text);
                         DialogResult result = answer == null ? DialogResult.OK : answer(form);
                         if (result != DialogResult.None) form.DialogResult = result;
                     }
