@@ -212,8 +212,8 @@ namespace DBUpdater
                 }
                 // The file name is database name plus the local time to the minute in 12-hour
                 // form, for example "patches\Shop_2024-03-05_02-30.xml"; two exports in the same
-                // minute write the same file.
-                string path = @"patches\" + (_cm.ConnType == SupportedDbTypes.sqlserver ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + DateTime.Now.ToString("_yyyy-MM-dd_hh-mm") + ".xml";
+                // minute write the same file. Path.Combine gives the separator of the platform.
+                string path = Path.Combine("patches", (_cm.ConnType == SupportedDbTypes.sqlserver ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + DateTime.Now.ToString("_yyyy-MM-dd_hh-mm") + ".xml");
                 SaveDbSchemaToXml(path);
 
                 LoadXmlSchema(path);

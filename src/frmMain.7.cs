@@ -459,12 +459,12 @@ namespace DBUpdater
                     && _selectedDbNode.Name.Split(':')[0] != "sequence")
                 {
                     __parentNode = _selectedDbNode.Parent;
-                    tvDbSchema.Nodes.Remove(_selectedDbNode);
+                    _selectedDbNode.Remove();
                     _selectedDbNode = __parentNode;
                 }
                 // The last node reached, which is the object itself or the highest emptied group,
                 // is removed here.
-                tvDbSchema.Nodes.Remove(_selectedDbNode);
+                _selectedDbNode.Remove();
                 CalculatePaintedNodes(tvDbSchema);
             }
 			catch (Exception bex)

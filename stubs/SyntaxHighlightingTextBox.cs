@@ -129,6 +129,15 @@ namespace UrielGuy.SyntaxHighlightingTextBox
             base.OnTextChanged(e);
         }
 
+        /// <summary>
+        /// Mono's RichTextBox drops the colours when its window is made, so they are set again.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Colour();
+        }
+
         protected override void OnSelectionChanged(EventArgs e)
         {
             if (!_colouring)
