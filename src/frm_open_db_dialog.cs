@@ -55,7 +55,7 @@ namespace DBUpdater
             dt.Columns.Add(dc);
             try
             {
-                foreach (ConnectionStringSettings connection in ConfigurationManager.ConnectionStrings)
+                foreach (ConnectionStringSettings connection in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings)
                 {
                     // Only entries containing "SQLSERVER" or "ORACLE" in any case are listed.
                     // Strings built by GetCurrentConnectionString always qualify through their
@@ -155,8 +155,8 @@ namespace DBUpdater
             else
                 strName = txt_catalog.Text;
 
-            // This checks the cached section, which is current only because every write refreshes
-            // it.
+            // This reads the config file itself: Mono's RefreshSection does not renew the cached
+            // section after a write.
             if (ConfigContainsKey(strName) == true)
             {
                 // modify it!
@@ -210,7 +210,7 @@ namespace DBUpdater
 
         private Boolean ConfigContainsKey(string name)
         {
-            foreach (ConnectionStringSettings con in ConfigurationManager.ConnectionStrings)
+            foreach (ConnectionStringSettings con in ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings)
             {
                 if (con.Name == name)
                     return true;
