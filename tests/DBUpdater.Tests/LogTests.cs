@@ -1,0 +1,48 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DBUpdater.Tests
+{
+    /// <summary>The error list and the SQL log under the trees.</summary>
+    public class LogTests
+    {
+        [Fact]
+        public void ErrorListLocatesAnErrorsObjectIsSavedAndCleared()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs(), true);
+            form.Show();
+            // The SQL Server patch carries column descriptions that an Oracle schema has not.
+            Kit.Answer(() => Kit.Click(form, "patchUnsafeModeToolStripMenuItem_Click"));
+            DataGridView errors = Kit.Get<DataGridView>(form, "dgvErrorList");
+            Assert.Equal("xml: column: Customers|CustomerId", errors.Rows[0].Cells["objectName"].Value);
+            errors.CurrentCell = errors.Rows[0].Cells["errorDescription"];
+            Kit.Click(form, "dgvErrorList_DoubleClick");
+            Assert.Equal("column: Customers|CustomerId", Kit.Tree(form, true).SelectedNode.Name);
+            Assert.Equal("column: CUSTOMERS|CUSTOMERID", Kit.Tree(form, false).SelectedNode.Name);
+            Assert.True(Kit.Get<ToolStripMenuItem>(form, "errorListToolStripMenuItem").Checked);
+
+            string saved = Path.Combine(Path.GetTempPath(), "dbu_errors.log");
+            Kit.Answer(() => Kit.Click(form, "tsbSaveErrorList_Click"), dialog => Kit.ChooseFile(dialog, saved));
+            Assert.Contains("1. Column 'Customers.CustomerId' cannot not be patched.", File.ReadAllText(saved));
+            Kit.Click(form, "tsbClearErrorList_Click");
+            Assert.Equal(0, errors.Rows.Count);
+            form.Close();
+        }
+
+        [Fact]
+        public void SqlLogIsSavedAndCleared()
+        {
+            string dir = Kit.Catalogs();
+            frmMain form = Kit.Main(dir);
+            Kit.Click(form, "tssbGenerateScript_Click");
+            RichTextBox log = Kit.Get<RichTextBox>(form, "rtbSql");
+            string saved = Path.Combine(dir, "patch.sql");
+            Kit.Answer(() => Kit.Click(form, "tsbSaveSqlLog_Click"), dialog => Kit.ChooseFile(dialog, saved));
+            Assert.Equal(log.Text, File.ReadAllText(saved));
+            Assert.Contains("CREATE VIEW v_Products", log.Text);
+            Kit.Click(form, "tsbClearSqlLog_Click");
+            Assert.Equal("", log.Text);
+        }
+    }
+}
