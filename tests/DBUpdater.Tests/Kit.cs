@@ -99,6 +99,7 @@ namespace DBUpdater.Tests
         {
             List<string> captions = new List<string>();
             HashSet<Form> answered = new HashSet<Form>();
+            Exception failure = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -107,13 +108,17 @@ namespace DBUpdater.Tests
                     {
                         // A result set before the dialog's loop starts is reset, so this may run twice.
                         if (answered.Add(form)) captions.Add(form.Text);
-                        DialogResult result = answer == null ? DialogResult.OK : answer(form);
+                        DialogResult result;
+                        try { result = answer == null ? DialogResult.OK : answer(form); }
+                        catch (Exception ex) { failure = failure ?? ex; result = DialogResult.Cancel; }
                         if (result != DialogResult.None) form.DialogResult = result;
                     }
             };
             timer.Start();
             try { act(); }
             finally { timer.Stop(); timer.Dispose(); }
+            // An answer that failed closed its dialog with Cancel; its error fails the test.
+            if (failure != null) throw failure;
             return captions;
         }
     }

@@ -22,7 +22,7 @@ namespace DBUpdater.Tests
             Assert.Equal("column: CUSTOMERS|CUSTOMERID", Kit.Tree(form, false).SelectedNode.Name);
             Assert.True(Kit.Get<ToolStripMenuItem>(form, "errorListToolStripMenuItem").Checked);
 
-            string saved = Path.Combine(Path.GetTempPath(), "dbu_errors.log");
+            string saved = Path.Combine(Kit.Catalogs(), "errors.log");
             Kit.Answer(() => Kit.Click(form, "tsbSaveErrorList_Click"), dialog => Kit.ChooseFile(dialog, saved));
             Assert.Contains("1. Column 'Customers.CustomerId' cannot not be patched.", File.ReadAllText(saved));
             Kit.Click(form, "tsbClearErrorList_Click");
