@@ -79,5 +79,29 @@ namespace DBUpdater.Tests
             Assert.True(back.Index < top.Index || back.Level < top.Level);
             form.Close();
         }
+
+        static void Expand(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+                if (node.Nodes.Count > 0) { node.Expand(); Expand(node.Nodes); }
+        }
+
+        [Fact]
+        public void ScrollingOneTreeBringsTheOtherToTheSameTopNode()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs());
+            form.Show();
+            TreeView xml = Kit.Tree(form, true), db = Kit.Tree(form, false);
+            Expand(xml.Nodes);
+            Expand(db.Nodes);
+            Application.DoEvents();
+            // A turn of the wheel down over the database tree, as the system sends it.
+            Kit.Call(db, "WndProc", Message.Create(db.Handle, 0x20A, (System.IntPtr)(-120 << 16), (System.IntPtr)((10 << 16) | 10)));
+            Application.DoEvents();
+            TreeNode top = (TreeNode)Kit.Call(form, "FindTopVisibleNode", db.Nodes);
+            Assert.NotEqual("Tables", top.Name);
+            Assert.Equal(top.Name, ((TreeNode)Kit.Call(form, "FindTopVisibleNode", xml.Nodes)).Name);
+            form.Close();
+        }
     }
 }
