@@ -69,6 +69,13 @@ namespace DBUpdater.Tests
         /// <summary>Runs a menu or toolbar handler of the main window.</summary>
         public static void Click(frmMain form, string handler) { Call(form, handler, null, EventArgs.Empty); }
 
+        /// <summary>Runs a context menu handler on a node, as a right click on it chooses the node.</summary>
+        public static void OnNode(frmMain form, bool xml, string key, string handler)
+        {
+            typeof(frmMain).GetField("_selectedDbNode", Any).SetValue(form, Node(Tree(form, xml), key));
+            Click(form, handler);
+        }
+
         public static TreeView Tree(frmMain form, bool xml) { return Get<TreeView>(form, xml ? "tvXmlSchema" : "tvDbSchema"); }
 
         public static TreeNode Node(TreeView tree, string key) { TreeNode[] nodes = tree.Nodes.Find(key, true); return nodes.Length > 0 ? nodes[0] : null; }

@@ -10,19 +10,12 @@ namespace DBUpdater.Tests
     /// <summary>The tree's context menu: patch, view, compare in WinMerge, drop and rename one object.</summary>
     public class NodeTests
     {
-        static void OnNode(frmMain form, bool xml, string key, string handler)
-        {
-            typeof(frmMain).GetField("_selectedDbNode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .SetValue(form, Kit.Node(Kit.Tree(form, xml), key));
-            Kit.Click(form, handler);
-        }
-
         [Fact]
         public void PatchedColumnLandsInTheDatabaseTreeAtItsPlace()
         {
             string dir = Kit.Catalogs();
             frmMain form = Kit.Main(dir);
-            OnNode(form, true, "column: Customers|Phone", "context_menu_patch_Click");
+            Kit.OnNode(form, true, "column: Customers|Phone", "context_menu_patch_Click");
             Assert.Contains("ALTER TABLE [Customers] ADD [Phone] nvarchar(20)", Kit.Journal(dir, "Shop"));
             TreeNode column = Kit.Node(Kit.Tree(form, false), "column: Customers|Phone");
             Assert.Equal("columns: Customers", column.Parent.Name);
@@ -34,7 +27,7 @@ namespace DBUpdater.Tests
         {
             string dir = Kit.Catalogs();
             frmMain form = Kit.Main(dir);
-            OnNode(form, true, "identity: Orders|OrderId", "context_menu_patch_Click");
+            Kit.OnNode(form, true, "identity: Orders|OrderId", "context_menu_patch_Click");
             Assert.Contains("identity(1,1) NOT FOR REPLICATION", Kit.Journal(dir, "Shop"));
             TreeNode column = Kit.Node(Kit.Tree(form, false), "column: Orders|OrderId");
             Assert.Equal("identity: Orders|OrderId", column.Nodes[0].Name);
@@ -46,7 +39,7 @@ namespace DBUpdater.Tests
         {
             string dir = Kit.Catalogs();
             frmMain form = Kit.Main(dir, true);
-            OnNode(form, true, "identity: Orders|OrderId", "context_menu_patch_Click");
+            Kit.OnNode(form, true, "identity: Orders|OrderId", "context_menu_patch_Click");
             int hash = Helpers.GetHash("Orders", "OrderId");
             Assert.Contains("CREATE SEQUENCE seq_" + hash, Kit.Journal(dir, "ShopOra"));
             TreeNode column = Kit.Node(Kit.Tree(form, false), "column: ORDERS|ORDERID");
@@ -58,7 +51,7 @@ namespace DBUpdater.Tests
         public void ViewCodeShowsTheBodyHighlighted()
         {
             frmMain form = Kit.Main(Kit.Catalogs());
-            OnNode(form, true, "procedure: GetCustomerOrders", "context_menuView_Click");
+            Kit.OnNode(form, true, "procedure: GetCustomerOrders", "context_menuView_Click");
             frm_code_viewer viewer = Application.OpenForms.OfType<frm_code_viewer>().Last();
             RichTextBox code = Kit.Get<RichTextBox>(viewer, "rtb_code");
             Assert.Equal("GetCustomerOrders", viewer.Text);
@@ -79,7 +72,7 @@ namespace DBUpdater.Tests
                 // WinMerge is looked up under the current folder, where the program's build puts it.
                 string program = Path.GetFullPath(Path.Combine(cwd, "../../../../../src/bin/Debug/net48"));
                 Directory.SetCurrentDirectory(program);
-                try { OnNode(form, true, "procedure: AddOrder", "contextMenuWinMerge_Click"); }
+                try { Kit.OnNode(form, true, "procedure: AddOrder", "contextMenuWinMerge_Click"); }
                 finally { Directory.SetCurrentDirectory(cwd); }
                 Assert.Empty(Directory.GetFiles(program, "*.txt"));
             }
@@ -90,12 +83,12 @@ namespace DBUpdater.Tests
         {
             string dir = Kit.Catalogs();
             frmMain form = Kit.Main(dir);
-            OnNode(form, false, "procedure: OldCleanup", "context_menu_delete_Click");
+            Kit.OnNode(form, false, "procedure: OldCleanup", "context_menu_delete_Click");
             Assert.Contains("DROP PROCEDURE [OldCleanup]", Kit.Journal(dir, "Shop"));
             Assert.Null(Kit.Node(Kit.Tree(form, false), "procedure: OldCleanup"));
 
             form = Kit.Main(dir, true);
-            OnNode(form, false, "procedure: OLDCLEANUP", "context_menu_delete_Click");
+            Kit.OnNode(form, false, "procedure: OLDCLEANUP", "context_menu_delete_Click");
             Assert.Contains("DROP PROCEDURE [OLDCLEANUP]", Kit.Journal(dir, "ShopOra"));
             TreeNode function = Kit.Node(Kit.Tree(form, false), "function: FN_ORDERTOTAL");
             Kit.Tree(form, false).SelectedNode = function;

@@ -133,9 +133,7 @@ namespace DBUpdater.Tests
         public void FailedObjectPatchIsReportedAgainstTheObject()
         {
             frmMain form = Kit.Main(Kit.Catalogs(), true);
-            typeof(frmMain).GetField("_selectedDbNode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .SetValue(form, Kit.Node(Kit.Tree(form, true), "column: Customers|Phone"));
-            Assert.Equal(new[] { "Error" }, Kit.Answer(() => Kit.Click(form, "context_menu_patch_Click")));
+            Assert.Equal(new[] { "Error" }, Kit.Answer(() => Kit.OnNode(form, true, "column: Customers|Phone", "context_menu_patch_Click")));
             Assert.Equal("db: column: Customers|Phone", Kit.Manager.ErrorList.Rows[0]["object_name"]);
         }
     }
