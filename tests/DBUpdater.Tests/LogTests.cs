@@ -41,6 +41,10 @@ namespace DBUpdater.Tests
             Kit.Answer(() => Kit.Click(form, "tsbSaveSqlLog_Click"), dialog => Kit.ChooseFile(dialog, saved));
             Assert.Equal(log.Text, File.ReadAllText(saved));
             Assert.Contains("CREATE VIEW v_Products", log.Text);
+            log.Select(log.Text.IndexOf("CREATE VIEW"), 6);
+            Assert.Equal(System.Drawing.Color.Blue, log.SelectionColor);
+            log.Select(log.Text.IndexOf("/* all orders") + 3, 3);
+            Assert.Equal(System.Drawing.Color.Green, log.SelectionColor);
             Kit.Click(form, "tsbClearSqlLog_Click");
             Assert.Equal("", log.Text);
         }
