@@ -135,6 +135,7 @@ namespace DBUpdater
                 txt_catalog.Enabled = false;
             else
                 txt_catalog.Enabled = true;
+            txt_TextChanged(sender, e);
         }
 
         private void txt_server_KeyPress(object sender, KeyPressEventArgs e)
@@ -274,10 +275,10 @@ namespace DBUpdater
 
         private void txt_TextChanged(object sender, EventArgs e)
         {
-           // OK and save are enabled only when all four fields hold non-blank text. This applies
-           // even when Oracle is selected and the catalog is disabled.
+           // OK and save are enabled only when the fields hold non-blank text; the catalog is
+           // wanted only while SqlServer is selected.
            if (txt_server.Text.Trim().Equals(string.Empty) 
-                || txt_catalog.Text.Trim().Equals(string.Empty) 
+                || (rbSqlserver.Checked && txt_catalog.Text.Trim().Equals(string.Empty)) 
                 || txt_user.Text.Trim().Equals(string.Empty) 
                 || txt_pass.Text.Trim().Equals(string.Empty))
             {

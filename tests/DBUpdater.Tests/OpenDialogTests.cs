@@ -21,9 +21,10 @@ namespace DBUpdater.Tests
             {
                 Field<ComboBox>(dialog, "cb_name").SelectedIndex = 1;
                 Assert.True(Field<RadioButton>(dialog, "rbOracle").Checked);
-                // OK wants a catalog, which Oracle has not: it is typed while SQL Server is chosen.
+                Assert.True(Field<Button>(dialog, "btn_ok").Enabled);
+                // The catalog, empty for Oracle, is wanted only while SQL Server is chosen.
                 Field<RadioButton>(dialog, "rbSqlserver").Checked = true;
-                Field<TextBox>(dialog, "txt_catalog").Text = "unused";
+                Assert.False(Field<Button>(dialog, "btn_ok").Enabled);
                 Field<RadioButton>(dialog, "rbOracle").Checked = true;
                 Field<Button>(dialog, "btn_ok").PerformClick();
                 return DialogResult.None;
