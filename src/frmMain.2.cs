@@ -851,12 +851,12 @@ namespace DBUpdater
 
         /// <summary>
         /// Follows the last child down through expanded nodes and returns the lowest one that is
-        /// not expanded.
+        /// not expanded or has no children.
         /// </summary>
         private TreeNode FindLastTreeNode(TreeNodeCollection nodes)
         {
             if (nodes.Count == 0) return null;
-            if (!nodes[nodes.Count - 1].IsExpanded) return nodes[nodes.Count - 1];
+            if (!nodes[nodes.Count - 1].IsExpanded || nodes[nodes.Count - 1].Nodes.Count == 0) return nodes[nodes.Count - 1];
             return FindLastTreeNode(nodes[nodes.Count - 1].Nodes);
         }
 

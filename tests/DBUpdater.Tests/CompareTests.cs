@@ -61,22 +61,47 @@ namespace DBUpdater.Tests
             Assert.Equal(Color.Red, Kit.Node(xml, "column: Orders|Total").ForeColor);
         }
 
+        static TreeNode Top(frmMain form, TreeView tree) { return (TreeNode)Kit.Call(form, "FindTopVisibleNode", tree.Nodes); }
+
+        static int Order(TreeNodeCollection nodes, TreeNode node, ref int seen)
+        {
+            foreach (TreeNode child in nodes)
+            {
+                if (child == node) return seen;
+                seen++;
+                int found = Order(child.Nodes, node, ref seen);
+                if (found >= 0) return found;
+            }
+            return -1;
+        }
+
         [Fact]
         public void ScrollButtonsStepToTheNextAndPreviousDifference()
         {
             frmMain form = Kit.Main(Kit.Catalogs());
             form.Show();
+            form.Height = 400;
             Kit.Click(form, "tsbCompare_Click");
             TreeView xml = Kit.Tree(form, true);
+            foreach (TreeNode root in xml.Nodes)
+                Kit.OnNode(form, true, root.Name, "context_menu_expand_all_Click");
             xml.Nodes[0].EnsureVisible();
             Application.DoEvents();
-            Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollDownXml"), System.EventArgs.Empty);
-            TreeNode top = (TreeNode)Kit.Call(form, "FindTopVisibleNode", xml.Nodes);
-            Assert.NotEqual(Color.Black, top.ForeColor);
-            Assert.NotEqual("Tables", top.Name);
-            Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollUpXml"), System.EventArgs.Empty);
-            TreeNode back = (TreeNode)Kit.Call(form, "FindTopVisibleNode", xml.Nodes);
-            Assert.True(back.Index < top.Index || back.Level < top.Level);
+            // Each press brings the next difference to the top, well past the first screen.
+            int first = 0, last = 0;
+            for (int press = 0; press < 8; press++)
+            {
+                Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollDownXml"), System.EventArgs.Empty);
+                int seen = 0, at = Order(xml.Nodes, Top(form, xml), ref seen);
+                Assert.True(at > last);
+                if (press == 0) first = at;
+                last = at;
+            }
+            Assert.NotEqual(Color.Black, Top(form, xml).ForeColor);
+            for (int press = 0; press < 7; press++)
+                Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollUpXml"), System.EventArgs.Empty);
+            int back = 0;
+            Assert.Equal(first, Order(xml.Nodes, Top(form, xml), ref back));
             form.Close();
         }
 
