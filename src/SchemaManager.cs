@@ -1172,6 +1172,11 @@ namespace DBUpdater
 
                     schema.Tables["trigger"].Columns.Remove("description");
                 }
+                // Column descriptions are SQL Server extended properties, so an Oracle patch drops
+                // them.
+                if (schema.Namespace == "XML" && ConnType == SupportedDbTypes.oracle && schema.Tables.IndexOf("column") >= 0
+                    && schema.Tables["column"].Columns.Contains("Description"))
+                    schema.Tables["column"].Columns.Remove("Description");
                 #endregion
             }
             catch (Exception ex)

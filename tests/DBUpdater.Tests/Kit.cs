@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -43,6 +44,21 @@ namespace DBUpdater.Tests
         {
             frmMain form = new frmMain();
             Call(form, "CreateSchema", Patch(dir), oracle ? OraConn(dir) : SqlConn(dir));
+            return form;
+        }
+
+        /// <summary>
+        /// The main window on a copy of the sample patch whose rows of one kind lack a field, so
+        /// patching them fails (filling the XML tree may fail on them too, and says so).
+        /// </summary>
+        public static frmMain Broken(string dir, string kind, string field, bool oracle = false)
+        {
+            DataSet patch = new DataSet();
+            patch.ReadXml(Patch(dir));
+            patch.Tables[kind].Columns.Remove(field);
+            patch.WriteXml(Patch(dir), XmlWriteMode.WriteSchema);
+            frmMain form = null;
+            Answer(() => form = Main(dir, oracle));
             return form;
         }
 

@@ -10,21 +10,20 @@ namespace DBUpdater.Tests
         [Fact]
         public void ErrorListLocatesAnErrorsObjectIsSavedAndCleared()
         {
-            frmMain form = Kit.Main(Kit.Catalogs(), true);
+            frmMain form = Kit.Broken(Kit.Catalogs(), "foreign_key", "primary_column_name", true);
             form.Show();
-            // The SQL Server patch carries column descriptions that an Oracle schema has not.
             Kit.Answer(() => Kit.Click(form, "patchUnsafeModeToolStripMenuItem_Click"));
             DataGridView errors = Kit.Get<DataGridView>(form, "dgvErrorList");
-            Assert.Equal("xml: column: Customers|CustomerId", errors.Rows[0].Cells["objectName"].Value);
+            Assert.Equal("xml: foreign_key: OrderLines|FK_OrderLines_Orders", errors.Rows[0].Cells["objectName"].Value);
             errors.CurrentCell = errors.Rows[0].Cells["errorDescription"];
             Kit.Click(form, "dgvErrorList_DoubleClick");
-            Assert.Equal("column: Customers|CustomerId", Kit.Tree(form, true).SelectedNode.Name);
-            Assert.Equal("column: CUSTOMERS|CUSTOMERID", Kit.Tree(form, false).SelectedNode.Name);
+            Assert.Equal("foreign_key: OrderLines|FK_OrderLines_Orders", Kit.Tree(form, true).SelectedNode.Name);
+            Assert.Equal("foreign_key: ORDERLINES|FK_ORDERLINES_ORDERS", Kit.Tree(form, false).SelectedNode.Name);
             Assert.True(Kit.Get<ToolStripMenuItem>(form, "errorListToolStripMenuItem").Checked);
 
             string saved = Path.Combine(Kit.Catalogs(), "errors.log");
             Kit.Answer(() => Kit.Click(form, "tsbSaveErrorList_Click"), dialog => Kit.ChooseFile(dialog, saved));
-            Assert.Contains("1. Column 'Customers.CustomerId' cannot not be patched.", File.ReadAllText(saved));
+            Assert.Contains("1. Foreign Key 'FK_OrderLines_Orders' cannot not be created.", File.ReadAllText(saved));
             Kit.Click(form, "tsbClearErrorList_Click");
             Assert.Equal(0, errors.Rows.Count);
             form.Close();

@@ -8,21 +8,6 @@ namespace DBUpdater.Tests
 {
     public class PatchTests
     {
-        /// <summary>
-        /// The main window on a copy of the sample patch whose indexes lack is_clustered, so
-        /// patching them fails (filling the XML tree fails on them too, and says so).
-        /// </summary>
-        static frmMain BrokenIndexes(string dir)
-        {
-            DataSet patch = new DataSet();
-            patch.ReadXml(Kit.Patch(dir));
-            patch.Tables["index"].Columns.Remove("is_clustered");
-            patch.WriteXml(Kit.Patch(dir), XmlWriteMode.WriteSchema);
-            frmMain form = null;
-            Kit.Answer(() => form = Kit.Main(dir));
-            return form;
-        }
-
         [Fact]
         public void SafePatchCommitsEveryStatementOfThePatch()
         {
@@ -41,7 +26,7 @@ namespace DBUpdater.Tests
         public void SafePatchCancelledAtAnErrorCommitsNothing()
         {
             string dir = Kit.Catalogs();
-            frmMain form = BrokenIndexes(dir);
+            frmMain form = Kit.Broken(dir, "index", "is_unique");
             Kit.Answer(() => Kit.Click(form, "patchSchema_Click"), dialog => DialogResult.Cancel);
             Assert.Equal("", Kit.Journal(dir, "Shop"));
             Assert.Contains("Patch aborted", Kit.Manager.ErrorList.Rows[Kit.Manager.ErrorList.Rows.Count - 1]["error_description"].ToString());
@@ -51,7 +36,7 @@ namespace DBUpdater.Tests
         public void UnsafePatchCommitsEachObjectAndListsTheFailedOnes()
         {
             string dir = Kit.Catalogs();
-            frmMain form = BrokenIndexes(dir);
+            frmMain form = Kit.Broken(dir, "index", "is_unique");
             Kit.Answer(() => Kit.Click(form, "patchUnsafeModeToolStripMenuItem_Click"));
             string journal = Kit.Journal(dir, "Shop");
             Assert.Contains("ALTER TABLE [Customers] ADD [Phone]", journal);
@@ -94,15 +79,27 @@ namespace DBUpdater.Tests
         }
 
         [Fact]
-        public void OraclePatchCancelledAtAnErrorRunsTheQueuedRollbackScript()
+        public void OraclePatchCommitsTheColumnsOfAPatchWithDescriptions()
         {
             string dir = Kit.Catalogs();
             frmMain form = Kit.Main(dir, true);
-            // The first error after CREATE TABLE "PRODUCTS" is answered with Cancel.
+            Kit.Answer(() => Kit.Click(form, "patchSchema_Click"));
+            Assert.DoesNotContain(Kit.Manager.ErrorList.Select(), r => r["error_description"].ToString().Contains("cannot not be patched"));
+            Assert.Contains("ALTER TABLE \"CUSTOMERS\" ADD (\"PHONE\"", Kit.Journal(dir, "ShopOra"));
+        }
+
+        [Fact]
+        public void OraclePatchCancelledAtAnErrorRunsTheQueuedRollbackScript()
+        {
+            string dir = Kit.Catalogs();
+            frmMain form = Kit.Broken(dir, "index", "is_unique", true);
+            // The first index error, after the tables and columns, is answered with Cancel.
             Kit.Answer(() => Kit.Click(form, "patchSchema_Click"),
-                dialog => Kit.Message(dialog).Contains("Products.ProductId") ? DialogResult.Cancel : DialogResult.OK);
+                dialog => Kit.Message(dialog).Contains("IX_") ? DialogResult.Cancel : DialogResult.OK);
             string journal = Kit.Journal(dir, "ShopOra");
-            Assert.StartsWith("DROP TABLE \"PRODUCTS\"", journal);
+            // The queued script runs last-first: the added columns go, then the new table.
+            Assert.Contains("ALTER TABLE \"CUSTOMERS\" DROP COLUMN \"PHONE\"", journal);
+            Assert.EndsWith("DROP TABLE \"PRODUCTS\"", journal.TrimEnd());
             Assert.DoesNotContain("CREATE TABLE", journal);
         }
     }

@@ -132,9 +132,9 @@ namespace DBUpdater.Tests
         [Fact]
         public void FailedObjectPatchIsReportedAgainstTheObject()
         {
-            frmMain form = Kit.Main(Kit.Catalogs(), true);
-            Assert.Equal(new[] { "Error" }, Kit.Answer(() => Kit.OnNode(form, true, "column: Customers|Phone", "context_menu_patch_Click")));
-            Assert.Equal("db: column: Customers|Phone", Kit.Manager.ErrorList.Rows[0]["object_name"]);
+            frmMain form = Kit.Broken(Kit.Catalogs(), "index", "is_unique", true);
+            Assert.Equal(new[] { "Error" }, Kit.Answer(() => Kit.OnNode(form, true, "index: Customers|IX_Customers_Name", "context_menu_patch_Click")));
+            Assert.Equal("db: index: Customers|IX_Customers_Name", Kit.Manager.ErrorList.Rows[0]["object_name"]);
         }
     }
 }
