@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -63,16 +65,24 @@ namespace DBUpdater.Tests
 
         static TreeNode Top(frmMain form, TreeView tree) { return (TreeNode)Kit.Call(form, "FindTopVisibleNode", tree.Nodes); }
 
-        static int Order(TreeNodeCollection nodes, TreeNode node, ref int seen)
+        /// <summary>The position of a node in the tree read top to bottom, collapsed children included.</summary>
+        static int Order(TreeView tree, TreeNode node) { return All(tree.Nodes).ToList().IndexOf(node); }
+
+        static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
         {
-            foreach (TreeNode child in nodes)
+            foreach (TreeNode node in nodes)
             {
-                if (child == node) return seen;
-                seen++;
-                int found = Order(child.Nodes, node, ref seen);
-                if (found >= 0) return found;
+                yield return node;
+                foreach (TreeNode child in All(node.Nodes))
+                    yield return child;
             }
-            return -1;
+        }
+
+        /// <summary>Expand All from the tree's context menu on every root, as a user would.</summary>
+        static void ExpandAll(frmMain form, bool xml)
+        {
+            foreach (TreeNode root in Kit.Tree(form, xml).Nodes)
+                Kit.OnNode(form, xml, root.Name, "context_menu_expand_all_Click");
         }
 
         [Fact]
@@ -83,8 +93,7 @@ namespace DBUpdater.Tests
             form.Height = 400;
             Kit.Click(form, "tsbCompare_Click");
             TreeView xml = Kit.Tree(form, true);
-            foreach (TreeNode root in xml.Nodes)
-                Kit.OnNode(form, true, root.Name, "context_menu_expand_all_Click");
+            ExpandAll(form, true);
             xml.Nodes[0].EnsureVisible();
             Application.DoEvents();
             // Each press brings the next difference to the top, well past the first screen.
@@ -92,7 +101,7 @@ namespace DBUpdater.Tests
             for (int press = 0; press < 8; press++)
             {
                 Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollDownXml"), System.EventArgs.Empty);
-                int seen = 0, at = Order(xml.Nodes, Top(form, xml), ref seen);
+                int at = Order(xml, Top(form, xml));
                 Assert.True(at > last);
                 if (press == 0) first = at;
                 last = at;
@@ -100,15 +109,8 @@ namespace DBUpdater.Tests
             Assert.NotEqual(Color.Black, Top(form, xml).ForeColor);
             for (int press = 0; press < 7; press++)
                 Kit.Call(form, "btnScroll_Click", Kit.Get<ToolStripButton>(form, "btnScrollUpXml"), System.EventArgs.Empty);
-            int back = 0;
-            Assert.Equal(first, Order(xml.Nodes, Top(form, xml), ref back));
+            Assert.Equal(first, Order(xml, Top(form, xml)));
             form.Close();
-        }
-
-        static void Expand(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-                if (node.Nodes.Count > 0) { node.Expand(); Expand(node.Nodes); }
         }
 
         [Fact]
@@ -117,15 +119,15 @@ namespace DBUpdater.Tests
             frmMain form = Kit.Main(Kit.Catalogs());
             form.Show();
             TreeView xml = Kit.Tree(form, true), db = Kit.Tree(form, false);
-            Expand(xml.Nodes);
-            Expand(db.Nodes);
+            ExpandAll(form, true);
+            ExpandAll(form, false);
             Application.DoEvents();
             // A turn of the wheel down over the database tree, as the system sends it.
             Kit.Call(db, "WndProc", Message.Create(db.Handle, 0x20A, (System.IntPtr)(-120 << 16), (System.IntPtr)((10 << 16) | 10)));
             Application.DoEvents();
-            TreeNode top = (TreeNode)Kit.Call(form, "FindTopVisibleNode", db.Nodes);
+            TreeNode top = Top(form, db);
             Assert.NotEqual("Tables", top.Name);
-            Assert.Equal(top.Name, ((TreeNode)Kit.Call(form, "FindTopVisibleNode", xml.Nodes)).Name);
+            Assert.Equal(top.Name, Top(form, xml).Name);
             form.Close();
         }
     }

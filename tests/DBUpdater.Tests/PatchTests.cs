@@ -1,6 +1,4 @@
-using System.Data;
 using System.Linq;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
