@@ -181,11 +181,14 @@ namespace DBUpdater
                         TreeNode[] nodes = tv.Nodes[0].Nodes.Find("table: " + row["table_name"].ToString(), false);
                         if (nodes != null && nodes.Length > 0)
                         {
-                            // A Constraints node is added for every primary key row, without
-                            // checking for an existing one. A key spanning several columns yields
-                            // several Constraints nodes under the same table. The foreign key and
-                            // unique passes then reuse the first of them by key.
-                            group = nodes[0].Nodes.Add("constraints " + row["table_name"].ToString().Trim(), "Constraints");
+                            // One Constraints node per table, which the foreign key and unique
+                            // passes reuse by key; a key spanning several columns gets one node.
+                            if (!nodes[0].Nodes.ContainsKey("constraints " + row["table_name"].ToString().Trim()))
+                                group = nodes[0].Nodes.Add("constraints " + row["table_name"].ToString().Trim(), "Constraints");
+                            else
+                                group = nodes[0].Nodes["constraints " + row["table_name"].ToString().Trim()];
+                            if (group.Nodes.ContainsKey("primary_key: " + row["table_name"] + "|" + row["primary_key_name"]))
+                                continue;
 
                             TreeNode n = group.Nodes.Add("primary_key: " + row["table_name"] + "|" + row["primary_key_name"], row["primary_key_name"].ToString(), 4, 4);
                             n.Tag = row["table_name"] + "|" + row["column_name"] + "|" + row["primary_key_name"];

@@ -71,9 +71,14 @@ namespace DBUpdater
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"].ToString (), false);
             if (arNode != null && arNode.Length > 0)
             {
-              // This adds a Constraints group for every primary key row without checking for an
-              // existing one, unlike the foreign key and unique sections below.
-              tnParentNode = arNode[0].Nodes.Add ("constraints " + dr["table_name"].ToString ().Trim(), "Constraints");
+              // Like the foreign key and unique sections below, an existing Constraints group is
+              // reused, and a key spanning several columns gets one node.
+              if (!arNode[0].Nodes.ContainsKey ("constraints " + dr["table_name"].ToString ().Trim()))
+                tnParentNode = arNode[0].Nodes.Add ("constraints " + dr["table_name"].ToString ().Trim(), "Constraints");
+              else
+                tnParentNode = arNode[0].Nodes["constraints " + dr["table_name"].ToString ().Trim()];
+              if (tnParentNode.Nodes.ContainsKey ("primary_key: " + dr["table_name"] + "|" + dr["primary_key_name"]))
+                continue;
               tnChildNode = tnParentNode.Nodes.Add ("primary_key: " + dr["table_name"] + "|" + dr["primary_key_name"],
                  dr["primary_key_name"].ToString (), 4, 4);
               tnChildNode.Tag = dr["table_name"] + "|" + dr["column_name"] + "|" + dr["primary_key_name"];

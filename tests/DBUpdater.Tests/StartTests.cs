@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace DBUpdater.Tests
@@ -13,6 +15,20 @@ namespace DBUpdater.Tests
             Assert.Null(Kit.Node(Kit.Tree(form, false), "table: Products"));
             Assert.Equal("catalogs\\Shop", Kit.Manager.GetConnectionName());
             form.Dispose();
+        }
+
+        [Fact]
+        public void KeyOverTwoColumnsGetsOneConstraintsGroupAndOneKeyNode()
+        {
+            // The broken columns stop the patch's keys being merged, so OrderLines keeps two key rows.
+            frmMain form = Kit.Broken(Kit.Catalogs(), "column", "precision");
+            foreach (bool whole in new[] { true, false })
+            {
+                if (!whole) Kit.Call(form, "FillTv", "xml", "OrderLines");
+                TreeNode table = Kit.Node(Kit.Tree(form, true), "table: OrderLines");
+                Assert.Single(table.Nodes.Cast<TreeNode>(), n => n.Name == "constraints OrderLines");
+                Assert.Single(table.Nodes["constraints OrderLines"].Nodes.Cast<TreeNode>(), n => n.Name == "primary_key: OrderLines|PK_OrderLines");
+            }
         }
     }
 }
