@@ -660,9 +660,9 @@ namespace DBUpdater
 							// rename an index
 							par = _selectedDbNode.Name.Remove(0, "index: ".Length).Split('|');
 							_schemaManager.RenameIndex(par[0], par[1], e.Label);
-							nodeName = "index: " + e.Label;
-							// For these types only the node Name changes; the label text is
-							// already set by the edit.
+							nodeName = "index: " + par[0] + "|" + e.Label;
+							// For these types only the node Name changes, keeping the table part;
+							// the label text is already set by the edit.
 							_selectedDbNode.Name = nodeName;
 							break;
 						case "unique":
@@ -672,7 +672,7 @@ namespace DBUpdater
 							string constraintType = _selectedDbNode.Name.Split(':')[0];
 							par = _selectedDbNode.Name.Remove(0, (constraintType + ": ").Length).Split('|');
 							_schemaManager.RenameConstraint(constraintType, par[0], par[1], e.Label);
-							nodeName = constraintType + ": " + e.Label;
+							nodeName = constraintType + ": " + par[0] + "|" + e.Label;
 							_selectedDbNode.Name = nodeName;
 							break;
 						case "trigger":

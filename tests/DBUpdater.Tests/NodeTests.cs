@@ -97,5 +97,19 @@ namespace DBUpdater.Tests
             Assert.Contains("ALTER FUNCTION FN_ORDERTOTAL RENAME TO FN_TOTAL", Kit.Journal(dir, "ShopOra"));
             Assert.Equal("function: FN_TOTAL", function.Name);
         }
+
+        [Fact]
+        public void RenamedIndexKeepsItsTableAndCanBeDropped()
+        {
+            string dir = Kit.Catalogs();
+            frmMain form = Kit.Main(dir);
+            TreeNode index = Kit.Node(Kit.Tree(form, false), "index: Orders|IX_Orders_OrderDate");
+            Kit.Tree(form, false).SelectedNode = index;
+            Kit.Call(form, "tv_db_schema_BeforeLabelEdit", null, new NodeLabelEditEventArgs(index));
+            Kit.Call(form, "tv_db_schema_AfterLabelEdit", null, new NodeLabelEditEventArgs(index, "IX_Orders_Date"));
+            Assert.Equal("index: Orders|IX_Orders_Date", index.Name);
+            Assert.Empty(Kit.Answer(() => Kit.OnNode(form, false, index.Name, "context_menu_delete_Click")));
+            Assert.Null(Kit.Node(Kit.Tree(form, false), index.Name));
+        }
     }
 }
