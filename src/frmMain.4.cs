@@ -167,14 +167,13 @@ namespace DBUpdater
             }
           }
         }
-        if (_schemaManager.ConnType == SupportedDbTypes.oracle && ds.Tables.IndexOf("ident_sequence") >= 0)
+        if (_schemaManager.ConnType == SupportedDbTypes.oracle && ds.Tables.IndexOf("ident_sequence") >= 0 && tv.Nodes["Tables"].Nodes.ContainsKey ("table: " + tableName))
         {
           foreach (System.Data.DataRow drSeq in ds.Tables["ident_sequence"].Rows)
           {
-            // This walks the table node's direct children (the Columns, Constraints and Indexes
-            // group nodes), not the column nodes, and indexing with [0] throws if the table has no
-            // node yet.
-            foreach (TreeNode tnCol in tv.Nodes["Tables"].Nodes.Find ("table: " + tableName, false)[0].Nodes)
+            // This walks the column nodes under the table's Columns group; a table without column
+            // rows has no node and is skipped above.
+            foreach (TreeNode tnCol in tv.Nodes["Tables"].Nodes["table: " + tableName].Nodes["columns: " + tableName].Nodes)
             {
               // Oracle identity sequences are matched to columns by number: the part of the
               // sequence name after its first four characters must parse as an integer equal to

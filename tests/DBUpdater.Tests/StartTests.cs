@@ -30,5 +30,14 @@ namespace DBUpdater.Tests
                 Assert.Single(table.Nodes["constraints OrderLines"].Nodes.Cast<TreeNode>(), n => n.Name == "primary_key: OrderLines|PK_OrderLines");
             }
         }
+
+        [Fact]
+        public void RefilledOracleTableKeepsItsIdentitySequence()
+        {
+            frmMain form = Kit.Main(Kit.Catalogs(), true);
+            Kit.Call(form, "FillTv", "sql", "CUSTOMERS");
+            Assert.Equal("column: CUSTOMERS|CUSTOMERID", Kit.Node(Kit.Tree(form, false), "sequence: SEQ_225093685").Parent.Name);
+            Assert.Empty(Kit.Answer(() => Kit.Call(form, "FillTv", "sql", "NO_SUCH_TABLE")));
+        }
     }
 }
