@@ -207,7 +207,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["primary_key"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("primary_key") <= 0)
+                    if (etalon.Tables.IndexOf("primary_key") < 0)
                     {
                         PaintTreeNode(tree,
                                       "primary_key: " + dr["table_name"] + "|" + dr["primary_key_name"],
@@ -254,7 +254,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["foreign_key"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("foreign_key") <= 0)
+                    if (etalon.Tables.IndexOf("foreign_key") < 0)
                     {
                         PaintTreeNode(tree,
                                       "foreign_key: " + dr["table_name"] + "|" + dr["foreign_key_name"],
@@ -300,7 +300,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["index"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("index") <= 0)
+                    if (etalon.Tables.IndexOf("index") < 0)
                     {
                         PaintTreeNode(tree, "index: " + dr["table_name"] + "|" + dr["index_name"], Color.Orange);
                         continue;
@@ -342,7 +342,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["unique"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("unique") <= 0)
+                    if (etalon.Tables.IndexOf("unique") < 0)
                     {
                         PaintTreeNode(tree, "unique: " + dr["table_name"] + "|" + dr["unique_name"], Color.Orange);
                         continue;
@@ -526,7 +526,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["procedure"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("procedure") <= 0)
+                    if (etalon.Tables.IndexOf("procedure") < 0)
                     {
                         PaintTreeNode(tree, "procedure: " + dr["procedure_name"], Color.Orange);
                         continue;
@@ -557,7 +557,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["function"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("function") <= 0)
+                    if (etalon.Tables.IndexOf("function") < 0)
                     {
                         PaintTreeNode(tree, "function: " + dr["function_name"], Color.Orange);
                         continue;
@@ -588,7 +588,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["trigger"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("trigger") <= 0)
+                    if (etalon.Tables.IndexOf("trigger") < 0)
                     {
                         PaintTreeNode(tree, "trigger: " + dr["trigger_name"], Color.Orange);
                         continue;
@@ -618,7 +618,7 @@ namespace DBUpdater
                 DataRow[] rows;
                 foreach (DataRow dr in data.Tables["view"].Rows)
                 {
-                    if (etalon.Tables.IndexOf("view") <= 0)
+                    if (etalon.Tables.IndexOf("view") < 0)
                     {
                         PaintTreeNode(tree, "view: " + dr["view_name"], Color.Orange);
                         continue;

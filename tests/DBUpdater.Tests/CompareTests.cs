@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,6 +48,25 @@ namespace DBUpdater.Tests
             Assert.Equal(Color.Red, Kit.Node(xml, "column: Orders|Total").ForeColor);
             // Phone takes Fax's place, so Created keeps its position and no table is out of order.
             Assert.Equal("0", Count(form, "tsslblXmlBrown"));
+        }
+
+        /// <summary>A copy of the sample patch changed by edit, then the main window on it.</summary>
+        static frmMain OnPatch(string dir, System.Action<DataSet> edit)
+        {
+            DataSet patch = new DataSet();
+            patch.ReadXml(Kit.Patch(dir));
+            edit(patch);
+            patch.WriteXml(Kit.Patch(dir), XmlWriteMode.WriteSchema);
+            return Kit.Main(dir);
+        }
+
+        [Fact]
+        public void PatchWithoutIdentitiesStillFindsItsProcedures()
+        {
+            // Without identities the patch's procedure table comes first in its DataSet.
+            frmMain form = OnPatch(Kit.Catalogs(), patch => patch.Tables.Remove("identity"));
+            Kit.Click(form, "tsbCompare_Click");
+            Assert.Equal(Color.Red, Kit.Node(Kit.Tree(form, false), "procedure: KK_version_value").ForeColor);
         }
 
         [Fact]
