@@ -644,8 +644,8 @@ namespace DBUpdater
 
         /// <summary>
         /// Nodes are found by their Name key, for example "column: T|C", searching all levels.
-        /// Every match gets the colour, and its ancestors are expanded and turned DarkGray so the
-        /// item can be seen.
+        /// Every match gets the colour, and its ancestors are expanded and those still Black turned
+        /// DarkGray so the item can be seen; an ancestor's own marker is kept.
         /// </summary>
         private void PaintTreeNode(TreeView tree, string nodeKey, Color color)
         {
@@ -661,7 +661,8 @@ namespace DBUpdater
                 while (node != null)
                 {
                     node.Expand();
-                    node.ForeColor = Color.DarkGray;
+                    if (node.ForeColor == Color.Black)
+                        node.ForeColor = Color.DarkGray;
                     // The climb stops below a parent that is already coloured, because that
                     // parent's chain was already expanded by an earlier call.
                     if ((node.Parent == null)

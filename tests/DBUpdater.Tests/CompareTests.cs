@@ -27,7 +27,8 @@ namespace DBUpdater.Tests
             Assert.Equal(Color.DarkGray, Kit.Node(xml, "table: Customers").ForeColor);
             Assert.Equal(Color.Black, Kit.Node(xml, "column: Customers|Name").ForeColor);
             Assert.Equal("11", Count(form, "tsslblXmlRed"));
-            Assert.Equal("12", Count(form, "tsslblXmlOrange"));
+            // Products' ProductId counts too: its absent identity below it leaves it Orange.
+            Assert.Equal("13", Count(form, "tsslblXmlOrange"));
             Assert.Equal("2", Count(form, "tsslblDbOrange"));
             Assert.True(Kit.Get<ToolStripButton>(form, "tsbFilterXmlSchemaOut").Enabled);
         }
@@ -58,6 +59,25 @@ namespace DBUpdater.Tests
             edit(patch);
             patch.WriteXml(Kit.Patch(dir), XmlWriteMode.WriteSchema);
             return Kit.Main(dir);
+        }
+
+        [Fact]
+        public void ColumnOrderMarkStaysWhenALaterColumnOfTheTableDiffers()
+        {
+            // OrderId and CustomerId swap places; Total, after them, differs in type.
+            frmMain form = OnPatch(Kit.Catalogs(), patch =>
+            {
+                foreach (DataRow row in patch.Tables["column"].Select("table_name='Orders' AND pos<3"))
+                    row["pos"] = 3 - (int)row["pos"];
+            });
+            Kit.Answer(() => Kit.Click(form, "tssbCustomCompare_Click"), dialog =>
+            {
+                CheckedListBox options = ((frm_compare_options)dialog).CheckList;
+                options.SetItemChecked(options.Items.IndexOf("Compare Column Order"), true);
+                return DialogResult.OK;
+            });
+            Assert.Equal(Color.DarkRed, Kit.Node(Kit.Tree(form, true), "columns: Orders").ForeColor);
+            Assert.Equal("1", Count(form, "tsslblXmlBrown"));
         }
 
         [Fact]
