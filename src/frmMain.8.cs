@@ -51,16 +51,21 @@ namespace DBUpdater
             Graphics line_graphics = Graphics.FromHwnd(scTrees.Panel1.Handle);
             // Example: a tree at (3, 4) sized 200 x 300 gets its frame at (2, 2) sized 202 x 303.
             line_graphics.DrawRectangle(line_pen, new Rectangle(tvXmlSchema.Left - 1, tvXmlSchema.Top - 2, tvXmlSchema.Size.Width + 2, tvXmlSchema.Size.Height + 3));
+            line_graphics.Dispose();
             line_graphics = Graphics.FromHwnd(scTrees.Panel2.Handle);
             line_graphics.DrawRectangle(line_pen, new Rectangle(tvDbSchema.Left - 1, tvDbSchema.Top - 2, tvDbSchema.Size.Width + 2, tvDbSchema.Size.Height + 3));
+            line_graphics.Dispose();
 
             line_graphics = Graphics.FromHwnd(scNotifier.Panel1.Handle);
             line_graphics.DrawRectangle(line_pen, new Rectangle(dgvErrorList.Left - 1, dgvErrorList.Top, dgvErrorList.Size.Width + 1, dgvErrorList.Size.Height + 1));
+            line_graphics.Dispose();
 
             line_graphics = Graphics.FromHwnd(rtbSql.Handle);
             // The SQL box frame is drawn on the box itself, one pixel short of its size so the
             // right and bottom edges stay visible.
             line_graphics.DrawRectangle(line_pen, new Rectangle(0, 0, rtbSql.Size.Width - 1, rtbSql.Size.Height - 1));
+            line_graphics.Dispose();
+            line_pen.Dispose();
         }
 
         private void rtbSql_VScroll(object sender, EventArgs e)
@@ -68,14 +73,16 @@ namespace DBUpdater
             // The box repaints itself on scroll and erases the frame drawn on it. It is refreshed
             // first so that the frame lands on top of the new content.
             rtbSql.Refresh();
-            main_form_Paint(this, new PaintEventArgs(Graphics.FromHwnd(Handle), new Rectangle(0, 0, Width, Height)));
+            using (Graphics graphics = Graphics.FromHwnd(Handle))
+                main_form_Paint(this, new PaintEventArgs(graphics, new Rectangle(0, 0, Width, Height)));
         }
 
         private void rtbSql_TextChanged(object sender, EventArgs e)
         {
             // Same order as on scroll: refresh first, then draw the frame again.
             rtbSql.Refresh();
-            main_form_Paint(this, new PaintEventArgs(Graphics.FromHwnd(Handle), new Rectangle(0, 0, Width, Height)));
+            using (Graphics graphics = Graphics.FromHwnd(Handle))
+                main_form_Paint(this, new PaintEventArgs(graphics, new Rectangle(0, 0, Width, Height)));
         }
         #endregion
 
