@@ -117,14 +117,14 @@ namespace DBUpdater
         private void frm_main_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A minimized window reports off-screen coordinates and a tiny size. Keeping the last
-            // normal values stops the next start from opening out of view. The state itself is
-            // always saved.
+            // normal values stops the next start from opening out of view. A minimized state is
+            // saved as Normal, so the next start does not open minimized.
             if (WindowState != FormWindowState.Minimized) {
                 frmSettings.Top = Top;
                 frmSettings.Left = Left;
                 frmSettings.FormSize = Size;
             }
-            frmSettings.WindowState = WindowState;
+            frmSettings.WindowState = WindowState == FormWindowState.Minimized ? FormWindowState.Normal : WindowState;
             frmSettings.Save();
         }
 
