@@ -207,7 +207,7 @@ namespace DBUpdater
 						// calculate an insert position
 						foreach (TreeNode node in __node.Nodes)
 						{
-							if (String.Compare(node.Name, _selectedDbNode.Name) > 0)
+							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
 						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
@@ -233,7 +233,7 @@ namespace DBUpdater
 						// calculate an insert position
 						foreach (TreeNode node in __node.Nodes)
 						{
-							if (String.Compare(node.Name, _selectedDbNode.Name) > 0)
+							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
 						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
@@ -455,7 +455,7 @@ namespace DBUpdater
                 while (_selectedDbNode.Parent != null 
                     && _selectedDbNode.Parent.Nodes.Count == 1 
                     && _selectedDbNode.Name.Split(':')[0] != "identity" 
-                    && _selectedDbNode.Name.Split(':')[0] != "identity_trigger"
+                    && _selectedDbNode.Name.Split(':')[0] != "ident_trigger"
                     && _selectedDbNode.Name.Split(':')[0] != "sequence")
                 {
                     __parentNode = _selectedDbNode.Parent;
@@ -646,7 +646,7 @@ namespace DBUpdater
 							// up (column, Columns, table).
 							_selectedDbNode.Parent.Parent.Remove();
                             // delete appropriate triggers
-                            dr = _schemaManager.DBSchema.Tables["trigger"].Select(String.Format("table_name='{0}'", _selectedDbNode.Name.Remove(0, "table: ".Length)));
+                            dr = _schemaManager.DBSchema.Tables["trigger"].Select(String.Format("table_name='{0}'", par[0]));
                             foreach (DataRow _dr in dr)
                             {
                                 TreeNode[] node_ar = tvDbSchema.Nodes.Find("trigger: " + _dr["trigger_name"], true);
