@@ -22,7 +22,7 @@ namespace DBUpdater
             String result = txt.Replace("\r\n", string.Empty);
             if (result.Contains("\r\n"))
             {
-                RemoveEnter(result);
+                result = RemoveEnter(result);
 
             }
             return result;
@@ -75,6 +75,7 @@ namespace DBUpdater
             // remain.
             foreach (TreeNode node in tree.Nodes)
             {
+                node.ForeColor = Color.Black;
                 PaintTreeNodes(node, Color.Black);
             }
             CompareColumns(tree, data, etalon, false);
@@ -101,6 +102,7 @@ namespace DBUpdater
             if (SchemaManagerInstance.XMLSchema == null || SchemaManagerInstance.DBSchema == null) return;
             foreach (TreeNode node in tree.Nodes)
             {
+                node.ForeColor = Color.Black;
                 PaintTreeNodes(node, Color.Black);
             }
 
@@ -168,6 +170,9 @@ namespace DBUpdater
                             // was found.
                             if (!
                                 HasEqualFilds(dr["data_type"].ToString(), rows[0]["data_type"].ToString())
+                                || (dr["nullable"].ToString().ToLower() != rows[0]["nullable"].ToString().ToLower())
+                                || (dr["column_default"].ToString().TrimEnd(' ').Trim('(', ')') !=
+                                    rows[0]["column_default"].ToString().TrimEnd(' ').Trim('(', ')'))
                                 )
                                 PaintTreeNode(tree, "column: " + dr["table_name"] + "|" + dr["column_name"], Color.Red);
                         }
