@@ -31,7 +31,7 @@ namespace DBUpdater
         // Removing the table node first lets this method be called again for a single table after
         // an update without leaving duplicates.
         tv.Nodes["Tables"].Nodes.RemoveByKey("table: " + tableName);
-        foreach (System.Data.DataRow dr in ds.Tables["column"].Select (string.Format ("table_name='{0}'", tableName)))
+        foreach (System.Data.DataRow dr in ds.Tables["column"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
         {
           int data_len = 0;
           int.TryParse (dr["data_len"].ToString (), out data_len);
@@ -66,7 +66,7 @@ namespace DBUpdater
 
         if (ds.Tables.IndexOf("primary_key") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["primary_key"].Select (string.Format ("table_name='{0}'", tableName)))
+          foreach (System.Data.DataRow dr in ds.Tables["primary_key"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"].ToString (), false);
             if (arNode != null && arNode.Length > 0)
@@ -88,7 +88,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("foreign_key") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["foreign_key"].Select (string.Format ("table_name='{0}'", tableName)))
+          foreach (System.Data.DataRow dr in ds.Tables["foreign_key"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"].ToString (), false);
             if (arNode != null && arNode.Length > 0)
@@ -111,7 +111,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("index") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["index"].Select (string.Format ("table_name='{0}'", tableName)))
+          foreach (System.Data.DataRow dr in ds.Tables["index"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"], false);
             if (arNode != null && arNode.Length > 0)
@@ -133,7 +133,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("unique") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["unique"].Select (string.Format ("table_name='{0}'", tableName)))
+          foreach (System.Data.DataRow dr in ds.Tables["unique"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"], false);
             if (arNode != null && arNode.Length > 0)
@@ -155,7 +155,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("identity") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["identity"].Select (string.Format ("table_name='{0}'", tableName)))
+          foreach (System.Data.DataRow dr in ds.Tables["identity"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
           {
             // Searches the whole subtree because identity settings hang under the column node, two
             // levels below the table.
@@ -226,9 +226,9 @@ namespace DBUpdater
           }
         }
         // Trigger nodes live under a top-level Triggers node keyed by trigger name, so this
-        // table's old entries are removed before being re-added. This line assumes the "trigger"
-        // table exists and throws into the catch below if it does not.
-        System.Data.DataRow[] drTriggers = ds.Tables["trigger"].Select (string.Format ("table_name='{0}'", tableName));
+        // table's old entries are removed before being re-added. A schema without a "trigger"
+        // table gives no rows.
+        System.Data.DataRow[] drTriggers = ds.Tables.IndexOf("trigger") < 0 ? new System.Data.DataRow[0] : ds.Tables["trigger"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''")));
         if (tv.Nodes.IndexOfKey ("Triggers") >= 0)
         {
           foreach (System.Data.DataRow dr in drTriggers)
