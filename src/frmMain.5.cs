@@ -50,8 +50,8 @@ namespace DBUpdater
             // Auto-complete filtering is turned off here, before any descriptors are registered.
             rtb.FilterAutoComplete = false;
             // Data types and core keywords share blue. Every word descriptor in this method uses
-            // whole-word recognition and passes the same trailing flag. Only the block-comment
-            // descriptor at the end differs.
+            // whole-word recognition and passes the same trailing flag. Only the two comment
+            // descriptors at the end differ.
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("varchar", Color.Blue, null, DescriptorType.Word, DescriptorRecognition.WholeWord, true));
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("char", Color.Blue, null, DescriptorType.Word, DescriptorRecognition.WholeWord, true));
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("int", Color.Blue, null, DescriptorType.Word, DescriptorRecognition.WholeWord, true));
@@ -149,9 +149,8 @@ namespace DBUpdater
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("substring", Color.Magenta, null, DescriptorType.Word, DescriptorRecognition.WholeWord, true));
             // Brown is used only for the system procedure sp_rename.
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("sp_rename", Color.Brown, null, DescriptorType.Word, DescriptorRecognition.WholeWord, true));
-            // The line-comment marker is registered as a plain whole-word descriptor, like the
-            // operators above.
-            rtb.HighlightDescriptors.Add(new HighlightDescriptor("--", Color.Green, null, DescriptorType.Word, DescriptorRecognition.WholeWord, true));
+            // A line comment runs from its marker to the end of the line, wherever it starts.
+            rtb.HighlightDescriptors.Add(new HighlightDescriptor("--", "\n", Color.Green, null, DescriptorType.ToCloseToken, DescriptorRecognition.StartsWith, false));
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("/*", "*/", Color.Green, null, DescriptorType.ToCloseToken, DescriptorRecognition.StartsWith, false));
 
         }
