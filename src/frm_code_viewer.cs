@@ -51,6 +51,7 @@ namespace DBUpdater
             rtb.Seperators.Add('-');
             rtb.Seperators.Add('+');
             rtb.Seperators.Add('(');
+            rtb.Seperators.Add(')');
             // Lines do not wrap and both scroll bars are shown, so long lines of SQL keep their
             // layout and scroll sideways.
             rtb.WordWrap = false;
@@ -154,7 +155,7 @@ namespace DBUpdater
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("substring", Color.Magenta, null, DescriptorType.WordFromList, DescriptorRecognition.None, true));
 
             //syntax (comments)
-            rtb.HighlightDescriptors.Add(new HighlightDescriptor("--", Color.Green, null, DescriptorType.WordFromList, DescriptorRecognition.None, true));
+            rtb.HighlightDescriptors.Add(new HighlightDescriptor("--", "\n", Color.Green, null, DescriptorType.ToCloseToken, DescriptorRecognition.StartsWith, false));
             rtb.HighlightDescriptors.Add(new HighlightDescriptor("/*", "*/", Color.Green, null, DescriptorType.Region, DescriptorRecognition.OnlyNonWholeWord, false));
         }
 
