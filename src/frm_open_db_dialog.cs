@@ -41,7 +41,7 @@ namespace DBUpdater
                     btnDeleteConn.Enabled = txt_server.Enabled = txt_catalog.Enabled = txt_user.Enabled = txt_pass.Enabled = rbOracle.Enabled = rbSqlserver.Enabled = true;
                 }
             }
-            catch { }
+            catch (Exception e) { MessageBox.Show(e.Message); }
             cb_name.Focus();
             
         }
