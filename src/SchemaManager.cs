@@ -579,6 +579,7 @@ namespace DBUpdater
             }
             catch (Exception ex)
             {
+                DBSchema = null;
                 AddError("Could not load DB schema: \n" + ex.Message, "xml: ");
                 MessageBox.Show("Could not load DB schema: \n" + ex.Message, "Error load schema", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -697,6 +698,7 @@ namespace DBUpdater
             }
             catch (Exception ex)
             {
+                DBSchema = null;
                 AddError("Could not load DB schema: \n" + ex.Message, "xml: ");
                 MessageBox.Show("Could not load DB schema: \n" + ex.Message, "Error load schema", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1862,8 +1864,7 @@ namespace DBUpdater
                 }
                 else
                 {
-                    // The rollback entry repeats the new body text from row, not initialRow.
-                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE {0}", row["procedure_body"]));
+                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE {0}", initialRow["procedure_body"]));
                 }                
             }
         }
@@ -1904,7 +1905,7 @@ namespace DBUpdater
         {
             Process PatchEdit = new Process();
             PatchEdit.StartInfo.FileName = path + "\\WinMerge\\WinMergeU.exe";
-            PatchEdit.StartInfo.Arguments = path + "\\XML_" + fileName + " " + path + "\\DB_" + fileName;
+            PatchEdit.StartInfo.Arguments = "\"" + path + "\\XML_" + fileName + "\" \"" + path + "\\DB_" + fileName + "\"";
             PatchEdit.Start();
             PatchEdit.WaitForExit();
             PatchEdit.Close();
@@ -2008,7 +2009,7 @@ namespace DBUpdater
                 }
                 else
                 {
-                    Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _generateScriptOnly); 
+                    Helpers.ExecuteNonQuery(String.Format("DROP PROCEDURE {0}", name), _cm.OraConnection, _generateScriptOnly); 
                 }
                 _cm.CheckConnection(ConnectionState.Closed);
 
@@ -2123,7 +2124,7 @@ namespace DBUpdater
                 }
                 else
                 {
-                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE {0}", row["function_body"]));
+                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE {0}", initialRow["function_body"]));
                 }
             }
         }
@@ -2329,6 +2330,7 @@ namespace DBUpdater
                 catch (Exception ex)
                 {
                     string strError = String.Format("Version cannot not be updated. \nError: {0}", ex.Message);
+                    AddError(strError, "xml: procedure: " + dr["procedure_name"]);
                 }
             }
         }
@@ -2374,7 +2376,7 @@ namespace DBUpdater
                 }
                 else
                 {
-                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE VIEW {0} AS {1}", row["view_name"], row["view_body"]));
+                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE VIEW {0} AS {1}", row["view_name"], initialRow["view_body"]));
                 }
             }
         }
@@ -2599,7 +2601,7 @@ namespace DBUpdater
                 }
                 else
                 {
-                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE {0}", row["trigger_body"]));
+                    _cm.AddOraRollbackScript(String.Format("CREATE OR REPLACE {0}", initialRow["trigger_body"]));
                 }
             }
         }
@@ -3450,12 +3452,11 @@ namespace DBUpdater
 
                 OracleCommand cmd = new OracleCommand(string.Format("SELECT MAX({0}) FROM {1}", row["column_name"], row["table_name"]), _cm.OraConnection, _cm.OraTrans);
                 object maxValue = cmd.ExecuteScalar();
-                // The sequence starts at the current maximum of the column, or 1 for an empty
-                // table or values below 1; the trigger's first nextval returns that maximum
-                // itself.
+                // The sequence starts one above the current maximum of the column, or at 1 for an
+                // empty table or values below 1, so the trigger's first nextval is a new key.
                 if (maxValue is DBNull || Convert.ToInt32(maxValue) < 1)
                 {
-                    maxValue = 1;
+                    maxValue = 0;
                 }
 
                 if (rowsSeq.Length > 0)
@@ -3468,7 +3469,7 @@ namespace DBUpdater
                     _cm.AddOraRollbackScript(string.Format("CREATE SEQUENCE seq_{0} START WITH {1}", hashCode, lastValue >= 1 ? lastValue : 1));
                 }
 
-                Helpers.ExecuteAndLogSql(string.Format("CREATE SEQUENCE seq_{0} START WITH {1}", hashCode, maxValue), cmd, _generateScriptOnly);
+                Helpers.ExecuteAndLogSql(string.Format("CREATE SEQUENCE seq_{0} START WITH {1}", hashCode, Convert.ToInt32(maxValue) + 1), cmd, _generateScriptOnly);
                 _cm.AddOraRollbackScript(string.Format("DROP SEQUENCE seq_{0}", hashCode));
 
                 Helpers.ExecuteAndLogSql(string.Format("CREATE OR REPLACE TRIGGER trig_{0} BEFORE INSERT ON {1} FOR EACH ROW WHEN (new.{2} IS NULL) BEGIN SELECT seq_{0}.nextval INTO :new.{2} FROM dual; END;",
@@ -3484,6 +3485,7 @@ namespace DBUpdater
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -3565,7 +3567,7 @@ namespace DBUpdater
             }
             catch (Exception ex)
             {
-                _cm.SqlTrans.Rollback();
+                if (_cm.SqlTrans != null) { _cm.SqlTrans.Rollback(); }
                 _cm.CheckConnection(ConnectionState.Closed);
                 throw ex;
             }
@@ -3578,7 +3580,7 @@ namespace DBUpdater
                 SqlLog.ClearLor();
                 if (ConnType != SupportedDbTypes.oracle) return;
 
-                DataRow[] drsDb = DBSchema.Tables["sequence"].Select(string.Format("sequence_name='{0}'", name));
+                DataRow[] drsDb = DBSchema.Tables["ident_sequence"].Select(string.Format("sequence_name='{0}'", name));
                 if (drsDb.Length <= 0)
                 {
                     throw new ArgumentOutOfRangeException();
@@ -3589,7 +3591,7 @@ namespace DBUpdater
                 Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _generateScriptOnly);
                 _cm.CheckConnection(ConnectionState.Closed);
 
-                DBSchema.Tables["sequence"].Rows.Remove(drsDb[0]);
+                DBSchema.Tables["ident_sequence"].Rows.Remove(drsDb[0]);
             }
             catch (Exception ex)
             {
@@ -4090,9 +4092,9 @@ namespace DBUpdater
             if (row["data_type"].ToString() == initialRow["data_type"].ToString()) { return; }
             if (ConnType != SupportedDbTypes.oracle) return;
 
-            string commandText = String.Format("ALTER TABLE [{0}] MODIFY [{1}] {2}", row["table_name"], row["column_name"], row["data_type"]);            
+            string commandText = String.Format("ALTER TABLE {0} MODIFY {1} {2}", row["table_name"], row["column_name"], row["data_type"]);            
             Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _cm.OraTrans, _generateScriptOnly);
-            _cm.AddOraRollbackScript(String.Format("ALTER TABLE [{0}] MODIFY [{1}] {2}", row["table_name"], row["column_name"], initialRow["data_type"]));            
+            _cm.AddOraRollbackScript(String.Format("ALTER TABLE {0} MODIFY {1} {2}", row["table_name"], row["column_name"], initialRow["data_type"]));            
         }
 
         /// <summary>
@@ -4108,10 +4110,10 @@ namespace DBUpdater
                 CheckNulls(row);
             }
 
-            string commandText = String.Format("ALTER TABLE [{0}] MODIFY [{1}] {2} NULL", row["table_name"],
+            string commandText = String.Format("ALTER TABLE {0} MODIFY {1} {2} NULL", row["table_name"],
                     row["column_name"], row["nullable"].ToString() == "YES" ? "" : "NOT ");
             Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _cm.OraTrans, _generateScriptOnly);
-            _cm.AddOraRollbackScript(String.Format("ALTER TABLE [{0}] MODIFY [{1}] {2} NULL", row["table_name"],
+            _cm.AddOraRollbackScript(String.Format("ALTER TABLE {0} MODIFY {1} {2} NULL", row["table_name"],
                     row["column_name"], row["nullable"].ToString() != "YES" ? "" : "NOT "));
         }
 
@@ -4716,7 +4718,7 @@ namespace DBUpdater
                 System.Data.Common.DbParameter param;
                 if (ConnType == SupportedDbTypes.oracle)
                 {
-                    param = new OracleParameter("@default_value", frm.default_value);
+                    param = new OracleParameter("default_value", frm.default_value);
                 }
                 else
                 {
@@ -4724,10 +4726,10 @@ namespace DBUpdater
                 }
                 cmd.Parameters.Add(param);                
 
-                // The value is bound through the positional "?" marker, since OLE DB binds
-                // parameters by order, not by name.
-                commandTxt = string.Format("UPDATE {0} SET {1}=? WHERE {1} IS NULL",
-                    row["table_name"], row["column_name"]);
+                // OLE DB binds the value through the positional "?" marker, by order; Oracle binds
+                // it by name, through ":default_value".
+                commandTxt = string.Format("UPDATE {0} SET {1}={2} WHERE {1} IS NULL",
+                    row["table_name"], row["column_name"], ConnType == SupportedDbTypes.oracle ? ":default_value" : "?");
 
                 if (ConnType == SupportedDbTypes.oracle)
                 {

@@ -41,7 +41,7 @@ namespace DBUpdater
                     btnDeleteConn.Enabled = txt_server.Enabled = txt_catalog.Enabled = txt_user.Enabled = txt_pass.Enabled = rbOracle.Enabled = rbSqlserver.Enabled = true;
                 }
             }
-            catch (Exception e) { MessageBox.Show(e.Message); }
+            catch (Exception e) { MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
             cb_name.Focus();
             
         }

@@ -89,7 +89,9 @@ namespace DBUpdater.Tests
 
             form = Kit.Main(dir, true);
             Kit.OnNode(form, false, "procedure: OLDCLEANUP", "context_menu_delete_Click");
-            Assert.Contains("DROP PROCEDURE [OLDCLEANUP]", Kit.Journal(dir, "ShopOra"));
+            Assert.Contains("DROP PROCEDURE OLDCLEANUP", Kit.Journal(dir, "ShopOra"));
+            Assert.Empty(Kit.Answer(() => Kit.OnNode(form, false, "sequence: SEQ_225093685", "context_menu_delete_Click")));
+            Assert.Contains("DROP SEQUENCE SEQ_225093685", Kit.Journal(dir, "ShopOra"));
             TreeNode function = Kit.Node(Kit.Tree(form, false), "function: FN_ORDERTOTAL");
             Kit.Tree(form, false).SelectedNode = function;
             Kit.Call(form, "tv_db_schema_BeforeLabelEdit", null, new NodeLabelEditEventArgs(function));

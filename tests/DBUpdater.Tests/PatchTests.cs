@@ -84,6 +84,7 @@ namespace DBUpdater.Tests
             Kit.Answer(() => Kit.Click(form, "patchSchema_Click"));
             Assert.DoesNotContain(Kit.Manager.ErrorList.Select(), r => r["error_description"].ToString().Contains("cannot not be patched"));
             Assert.Contains("ALTER TABLE \"CUSTOMERS\" ADD (\"PHONE\"", Kit.Journal(dir, "ShopOra"));
+            Assert.Contains("ALTER TABLE Orders MODIFY Total NUMBER(12, 2)", Kit.Journal(dir, "ShopOra"));
         }
 
         [Fact]

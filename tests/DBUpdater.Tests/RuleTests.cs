@@ -115,6 +115,11 @@ namespace DBUpdater.Tests
             Assert.Contains("Error load schema", Kit.Answer(() => form = Kit.Main(dir)));
             Assert.Null(Kit.Manager.DBSchema);
             Assert.Empty(Kit.Tree(form, false).Nodes);
+            // A catalog that opens but cannot be read leaves no half-loaded schema either.
+            File.WriteAllText(Path.Combine(dir, "Shop.xml"), "<schema><column>");
+            Assert.Contains("Error load schema", Kit.Answer(() => form = Kit.Main(dir)));
+            Assert.Null(Kit.Manager.DBSchema);
+            Assert.Empty(Kit.Tree(form, false).Nodes);
         }
 
         [Fact]
