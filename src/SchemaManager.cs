@@ -273,7 +273,14 @@ namespace DBUpdater
         {
             _cm.CheckConnection(ConnectionState.Open);
             string commandText = string.Format("UPDATE KK_version SET ix={0}", ver);
-            Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
+            if (_cm.ConnType == SupportedDbTypes.oracle)
+            {
+                Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _generateScriptOnly);
+            }
+            else
+            {
+                Helpers.ExecuteNonQuery(commandText, _cm.SqlConnection, _generateScriptOnly);
+            }
             _cm.CheckConnection(ConnectionState.Closed);
         }
 

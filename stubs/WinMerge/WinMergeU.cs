@@ -9,9 +9,9 @@
 // the second), or "files are identical", and exits 0. Bad arguments or an unreadable file print a
 // message to standard error and exit 2.
 //
-// Under Mono the arguments do not arrive as written: Mono splits the Arguments string like a POSIX
-// shell, so an unquoted backslash is dropped ("/dir\XML_a.txt" arrives as "/dirXML_a.txt"), and a
-// folder name with a space splits one path into two arguments.
+// DBUpdater quotes each path, and Mono then hands it over whole, backslash included. Unquoted, Mono
+// splits the Arguments string like a POSIX shell, so an unquoted backslash is dropped
+// ("/dir\XML_a.txt" arrives as "/dirXML_a.txt"), and a folder name with a space splits one path in two.
 // The file itself lies at "/dir/XML_a.txt" (with MONO_IOMAP=all) or is the file literally named
 // "dir\XML_a.txt" in the parent folder (without it). So an argument that names no file is looked up
 // again with a '/' or a '\' put back at each place after its last '/', and the arguments are joined

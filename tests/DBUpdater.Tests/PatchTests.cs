@@ -85,6 +85,7 @@ namespace DBUpdater.Tests
             Assert.DoesNotContain(Kit.Manager.ErrorList.Select(), r => r["error_description"].ToString().Contains("cannot not be patched"));
             Assert.Contains("ALTER TABLE \"CUSTOMERS\" ADD (\"PHONE\"", Kit.Journal(dir, "ShopOra"));
             Assert.Contains("ALTER TABLE Orders MODIFY Total NUMBER(12, 2)", Kit.Journal(dir, "ShopOra"));
+            Assert.Contains("UPDATE KK_version SET ix=3", Kit.Journal(dir, "ShopOra"));
         }
 
         [Fact]
