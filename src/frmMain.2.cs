@@ -159,22 +159,16 @@ namespace DBUpdater
                     {
                         // Defaults have trailing spaces and all outer parentheses removed before
                         // comparison, so "((0))" and "(0)" both compare as "0".
-                        if ((dr["data_type"].ToString().ToLower() != rows[0]["data_type"].ToString().ToLower())
+                        // A clob on one side and a varchar2(4000) on the other counts as the same
+                        // type; a nullability or default difference still counts.
+                        if ((dr["data_type"].ToString().ToLower() != rows[0]["data_type"].ToString().ToLower()
+                                && !HasEqualFilds(dr["data_type"].ToString(), rows[0]["data_type"].ToString()))
                             || (dr["nullable"].ToString().ToLower() != rows[0]["nullable"].ToString().ToLower())
                             || (dr["column_default"].ToString().TrimEnd(' ').Trim('(', ')') !=
                                 rows[0]["column_default"].ToString().TrimEnd(' ').Trim('(', ')'))
                             )
                         {
-                            // A clob on one side and a varchar2(4000) on the other counts as
-                            // equal. This applies only when the type is the sole difference that
-                            // was found.
-                            if (!
-                                HasEqualFilds(dr["data_type"].ToString(), rows[0]["data_type"].ToString())
-                                || (dr["nullable"].ToString().ToLower() != rows[0]["nullable"].ToString().ToLower())
-                                || (dr["column_default"].ToString().TrimEnd(' ').Trim('(', ')') !=
-                                    rows[0]["column_default"].ToString().TrimEnd(' ').Trim('(', ')'))
-                                )
-                                PaintTreeNode(tree, "column: " + dr["table_name"] + "|" + dr["column_name"], Color.Red);
+                            PaintTreeNode(tree, "column: " + dr["table_name"] + "|" + dr["column_name"], Color.Red);
                         }
                     }
                     

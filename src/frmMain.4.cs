@@ -28,10 +28,12 @@ namespace DBUpdater
       try
       {
         TreeNode tnParentNode = null;
+        // Every table of the schema is filtered by this table's name, its quotes doubled.
+        string tableFilter = string.Format ("table_name='{0}'", tableName.Replace ("'", "''"));
         // Removing the table node first lets this method be called again for a single table after
         // an update without leaving duplicates.
         tv.Nodes["Tables"].Nodes.RemoveByKey("table: " + tableName);
-        foreach (System.Data.DataRow dr in ds.Tables["column"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
+        foreach (System.Data.DataRow dr in ds.Tables["column"].Select (tableFilter))
         {
           int data_len = 0;
           int.TryParse (dr["data_len"].ToString (), out data_len);
@@ -66,7 +68,7 @@ namespace DBUpdater
 
         if (ds.Tables.IndexOf("primary_key") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["primary_key"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
+          foreach (System.Data.DataRow dr in ds.Tables["primary_key"].Select (tableFilter))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"].ToString (), false);
             if (arNode != null && arNode.Length > 0)
@@ -88,7 +90,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("foreign_key") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["foreign_key"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
+          foreach (System.Data.DataRow dr in ds.Tables["foreign_key"].Select (tableFilter))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"].ToString (), false);
             if (arNode != null && arNode.Length > 0)
@@ -111,7 +113,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("index") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["index"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
+          foreach (System.Data.DataRow dr in ds.Tables["index"].Select (tableFilter))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"], false);
             if (arNode != null && arNode.Length > 0)
@@ -133,7 +135,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("unique") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["unique"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
+          foreach (System.Data.DataRow dr in ds.Tables["unique"].Select (tableFilter))
           {
             arNode = tv.Nodes["Tables"].Nodes.Find ("table: " + dr["table_name"], false);
             if (arNode != null && arNode.Length > 0)
@@ -155,7 +157,7 @@ namespace DBUpdater
         }
         if (ds.Tables.IndexOf("identity") >= 0)
         {
-          foreach (System.Data.DataRow dr in ds.Tables["identity"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''"))))
+          foreach (System.Data.DataRow dr in ds.Tables["identity"].Select (tableFilter))
           {
             // Searches the whole subtree because identity settings hang under the column node, two
             // levels below the table.
@@ -228,7 +230,7 @@ namespace DBUpdater
         // Trigger nodes live under a top-level Triggers node keyed by trigger name, so this
         // table's old entries are removed before being re-added. A schema without a "trigger"
         // table gives no rows.
-        System.Data.DataRow[] drTriggers = ds.Tables.IndexOf("trigger") < 0 ? new System.Data.DataRow[0] : ds.Tables["trigger"].Select (string.Format ("table_name='{0}'", tableName.Replace ("'", "''")));
+        System.Data.DataRow[] drTriggers = ds.Tables.IndexOf("trigger") < 0 ? new System.Data.DataRow[0] : ds.Tables["trigger"].Select (tableFilter);
         if (tv.Nodes.IndexOfKey ("Triggers") >= 0)
         {
           foreach (System.Data.DataRow dr in drTriggers)

@@ -54,10 +54,7 @@ namespace DBUpdater.Tests
         /// <summary>A copy of the sample patch changed by edit, then the main window on it.</summary>
         static frmMain OnPatch(string dir, System.Action<DataSet> edit)
         {
-            DataSet patch = new DataSet();
-            patch.ReadXml(Kit.Patch(dir));
-            edit(patch);
-            patch.WriteXml(Kit.Patch(dir), XmlWriteMode.WriteSchema);
+            Kit.Patched(dir, edit);
             return Kit.Main(dir);
         }
 

@@ -53,13 +53,19 @@ namespace DBUpdater.Tests
         /// </summary>
         public static frmMain Broken(string dir, string kind, string field, bool oracle = false)
         {
-            DataSet patch = new DataSet();
-            patch.ReadXml(Patch(dir));
-            patch.Tables[kind].Columns.Remove(field);
-            patch.WriteXml(Patch(dir), XmlWriteMode.WriteSchema);
+            Patched(dir, patch => patch.Tables[kind].Columns.Remove(field));
             frmMain form = null;
             Answer(() => form = Main(dir, oracle));
             return form;
+        }
+
+        /// <summary>Changes the copy of the sample patch by edit.</summary>
+        public static void Patched(string dir, Action<DataSet> edit)
+        {
+            DataSet patch = new DataSet();
+            patch.ReadXml(Patch(dir));
+            edit(patch);
+            patch.WriteXml(Patch(dir), XmlWriteMode.WriteSchema);
         }
 
         public static T Get<T>(object target, string name)
