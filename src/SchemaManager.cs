@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Data.OracleClient;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Data.SqlClient;
 using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.Linq;

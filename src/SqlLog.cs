@@ -1,6 +1,4 @@
 using System.Text;
-using System.Security.Cryptography;
-using System.Data.SqlClient;
 
 namespace DBUpdater
 {

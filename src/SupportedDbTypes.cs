@@ -1,6 +1,3 @@
-using System.Security.Cryptography;
-using System.Data.SqlClient;
-
 namespace DBUpdater
 {
     /// <summary>

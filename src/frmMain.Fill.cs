@@ -1,16 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
-using System.Data.OleDb;
-using DBUpdater;
-using UrielGuy.SyntaxHighlightingTextBox;
-using System.Data.OracleClient;
-using System.Xml.Schema;
-using System.Security.Cryptography;
-using System.Data.Odbc;
-using System.Resources;
 
 namespace DBUpdater
 {

@@ -1,13 +1,7 @@
 #region Using
 
-using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.SqlClient;
-using System.Data.OracleClient;
-using System.Security.Cryptography;
-using System.Net.Mail;
-using Microsoft.Win32;
 
 using UrielGuy.SyntaxHighlightingTextBox;
 

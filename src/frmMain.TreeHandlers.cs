@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using System.Data.OracleClient;
 using System.Windows.Forms;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 
 
 namespace DBUpdater

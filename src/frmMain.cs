@@ -1,7 +1,5 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
-using System.Data.OracleClient;
 
 
 namespace DBUpdater

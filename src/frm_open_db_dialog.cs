@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using System.Configuration;
-using System.Configuration.Provider;
 
 namespace DBUpdater
 {
