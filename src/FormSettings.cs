@@ -22,7 +22,7 @@ namespace DBUpdater
             }
             set
             {
-                this["FormSize"] = (Size)value;
+                this["FormSize"] = value;
             }
         }
 
@@ -39,7 +39,7 @@ namespace DBUpdater
             }
             set
             {
-                this["WindowState"] = (FormWindowState)value;
+                this["WindowState"] = value;
             }
         }
 
@@ -53,7 +53,7 @@ namespace DBUpdater
             }
             set
             {
-                this["Top"] = (int)value;
+                this["Top"] = value;
             }
         }
 
@@ -67,7 +67,7 @@ namespace DBUpdater
             }
             set
             {
-                this["Left"] = (int)value;
+                this["Left"] = value;
             }
         }
     }

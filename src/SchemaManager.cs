@@ -36,8 +36,8 @@ namespace DBUpdater
         public SchemaManager(string patchPath, string connectionString)
         {
             ErrorList = new DataTable();
-            // ClearLor clears the shared SQL log of earlier runs.
-            SqlLog.ClearLor();
+            // ClearLog clears the shared SQL log of earlier runs.
+            SqlLog.ClearLog();
             ErrorList.Columns.Add(new DataColumn("error_num"));
             ErrorList.Columns.Add(new DataColumn("error_description"));
             ErrorList.Columns.Add(new DataColumn("object_name"));            
@@ -103,7 +103,7 @@ namespace DBUpdater
             try
             {
                 ErrorList.Clear();
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 _cm.Reconnect(connection_string);
                 // The type dictionary is only used by TransformSchema for Oracle, so it is loaded
                 // before the schema is read and transformed.
@@ -174,7 +174,7 @@ namespace DBUpdater
             try
             {
                 ErrorList.Clear();
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 if (!File.Exists(path)) return;
 
                 XMLSchema = new DataSet();
@@ -320,11 +320,11 @@ namespace DBUpdater
         /// to load. scriptOnly is passed down to the helpers as _generateScriptOnly; unsafe_mode
         /// switches from one outer transaction to one per object.
         /// </summary>
-        public void PatchSchems(bool scriptOnly, bool unsafe_mode)
+        public void PatchSchema(bool scriptOnly, bool unsafe_mode)
         {
             _generateScriptOnly = scriptOnly;
             ErrorList.Clear();
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             
             if (XMLSchema == null || DBSchema == null) return;
             if (_cm.ConnType == SupportedDbTypes.oracle)
@@ -405,16 +405,16 @@ namespace DBUpdater
 
         /// <summary>
         /// Copies each checked-list item text and checked state into _patchOptions, so the item
-        /// texts must match the keys tested in PatchSchems, such as "Patch Indexes".
+        /// texts must match the keys tested in PatchSchema, such as "Patch Indexes".
         /// </summary>
-        public void PatchSchems(bool script_only, CheckedListBox clb_patch_options)
+        public void PatchSchema(bool script_only, CheckedListBox clb_patch_options)
         {
             _patchOptions = new Dictionary<string, bool>();
             for (int i = 0; i < clb_patch_options.Items.Count; i++)
             {
                 _patchOptions.Add(clb_patch_options.Items[i].ToString(),clb_patch_options.GetItemChecked(i));
             }
-            PatchSchems(script_only, false);            
+            PatchSchema(script_only, false);            
         }
 
         #region Patch speciâ–’ items
@@ -425,7 +425,7 @@ namespace DBUpdater
         internal void PatchTable(string tableName, bool columnsOnly)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema == null || DBSchema == null) return;
             if (_cm.ConnType == SupportedDbTypes.oracle)
             {
@@ -1197,9 +1197,9 @@ namespace DBUpdater
         /// <summary>
         /// Removes rows whose key name was blanked by the merge loops.
         /// </summary>
-        private void RemoveBlankRows(DataTable table, string colun_name)
+        private void RemoveBlankRows(DataTable table, string columnName)
         {
-            DataRow[] drs = table.Select(colun_name + "=''");
+            DataRow[] drs = table.Select(columnName + "=''");
             foreach (DataRow dr in drs)
                 table.Rows.Remove(dr);
         }
@@ -1456,7 +1456,7 @@ namespace DBUpdater
                 // After a rollback the in-memory DB schema no longer matches the database, so it
                 // is reloaded before aborting.
                 LoadDBSchema();
-                // The original error is kept as InnerException; PatchSchems catches this and
+                // The original error is kept as InnerException; PatchSchema catches this and
                 // reports "Patch aborted".
                 throw new Exception("Patch aborted", ex);
             }
@@ -1522,7 +1522,7 @@ namespace DBUpdater
         internal void PatchIndex(string tableName, string indexName)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("index") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -1547,11 +1547,11 @@ namespace DBUpdater
 
                 if (ConnType == SupportedDbTypes.sqlserver)
                 {
-                    string sqlDroop = string.Format(@"IF EXISTS (SELECT * FROM sys.indexes WHERE [name]='{2}')
+                    string sqlReplace = string.Format(@"IF EXISTS (SELECT * FROM sys.indexes WHERE [name]='{2}')
         	                    DROP INDEX [{2}] ON [{3}];
                                 CREATE {0} {1} INDEX [{2}] ON [{3}] ({4});"
                         , dr["is_unique"], dr["is_clustered"], dr["index_name"], dr["table_name"], dr["column_name"]);
-                    Helpers.ExecuteNonQuery(sqlDroop, _cm.SqlConnection, _generateScriptOnly);
+                    Helpers.ExecuteNonQuery(sqlReplace, _cm.SqlConnection, _generateScriptOnly);
                 }
                 else
                 {
@@ -1684,7 +1684,7 @@ namespace DBUpdater
                 DataRow[] drsDb = null;
                 if (forceNewConnect)
                 {
-                    SqlLog.ClearLor();
+                    SqlLog.ClearLog();
                 }
                 if (ConnType == SupportedDbTypes.sqlserver)
                 {
@@ -1754,7 +1754,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = null;
 
                 if (ConnType == SupportedDbTypes.sqlserver)
@@ -1885,7 +1885,6 @@ namespace DBUpdater
         {
             string initialBody = string.Empty;
             string finalBody = string.Empty;
-            string localLog = string.Empty;
 
             if (DBSchema == null || XMLSchema == null) return;
             if(DBSchema.Tables[typeName].Select(string.Format(typeName+"_name='{0}'", name)).Length!=0)
@@ -1896,10 +1895,10 @@ namespace DBUpdater
             
             string path = System.IO.Directory.GetCurrentDirectory();
             // The file name uses the database name of the current connection.
-            localLog = (_cm.ConnType == SupportedDbTypes.sqlserver ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + "_" + name + ".txt";
-            System.IO.File.WriteAllText(path + "\\DB_" + localLog, initialBody);
-            System.IO.File.WriteAllText(path + "\\XML_" + localLog, finalBody);
-            RunWinMarge(path,localLog);
+            string fileName = (_cm.ConnType == SupportedDbTypes.sqlserver ? _cm.SqlConnection.Database : _cm.OraConnection.Database) + "_" + name + ".txt";
+            System.IO.File.WriteAllText(path + "\\DB_" + fileName, initialBody);
+            System.IO.File.WriteAllText(path + "\\XML_" + fileName, finalBody);
+            RunWinMerge(path,fileName);
            
         }
 
@@ -1907,14 +1906,14 @@ namespace DBUpdater
         /// Expects WinMergeU.exe under a WinMerge folder in the given path; both temp files are
         /// deleted after the window closes.
         /// </summary>
-        private static void RunWinMarge(string path, string fileName)
+        private static void RunWinMerge(string path, string fileName)
         {
-            Process PatchEdit = new Process();
-            PatchEdit.StartInfo.FileName = path + "\\WinMerge\\WinMergeU.exe";
-            PatchEdit.StartInfo.Arguments = "\"" + path + "\\XML_" + fileName + "\" \"" + path + "\\DB_" + fileName + "\"";
-            PatchEdit.Start();
-            PatchEdit.WaitForExit();
-            PatchEdit.Close();
+            Process winMerge = new Process();
+            winMerge.StartInfo.FileName = path + "\\WinMerge\\WinMergeU.exe";
+            winMerge.StartInfo.Arguments = "\"" + path + "\\XML_" + fileName + "\" \"" + path + "\\DB_" + fileName + "\"";
+            winMerge.Start();
+            winMerge.WaitForExit();
+            winMerge.Close();
             System.IO.File.Delete(path + "\\XML_" + fileName);
             System.IO.File.Delete(path + "\\DB_" + fileName);
         }
@@ -1926,7 +1925,7 @@ namespace DBUpdater
         internal void PatchProcedure(string name)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("procedure") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -1946,10 +1945,10 @@ namespace DBUpdater
                 {
                     if (drsDb.Length <= 0)
                     {
-                        string sqlDroop = String.Format(@"IF (SELECT count(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE routine_name='{0}' AND ROUTINE_TYPE='PROCEDURE') > 0
+                        string sqlDrop = String.Format(@"IF (SELECT count(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE routine_name='{0}' AND ROUTINE_TYPE='PROCEDURE') > 0
                                             DROP PROCEDURE [{0}];", dr["procedure_name"]);
                         OleDbCommand cmd1 = new OleDbCommand("", _cm.SqlConnection);
-                        Helpers.ExecuteAndLogSql(sqlDroop, cmd1, _generateScriptOnly);
+                        Helpers.ExecuteAndLogSql(sqlDrop, cmd1, _generateScriptOnly);
                         Helpers.ExecuteAndLogSql(dr["procedure_body"].ToString(), cmd1, _generateScriptOnly);
                         DBSchema.Tables["procedure"].Rows.Add(dr.ItemArray);
                     }
@@ -1999,7 +1998,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["procedure"].Select(string.Format("procedure_name='{0}'", name));
 
                 if (drsDb.Length <= 0)
@@ -2032,7 +2031,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["procedure"].Select(string.Format("procedure_name='{0}'", name));
                 if (drsDb.Length <= 0)
                 {
@@ -2138,7 +2137,7 @@ namespace DBUpdater
         internal void PatchFunction(string name)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("function") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -2158,10 +2157,10 @@ namespace DBUpdater
                 {
                     if (drsDb.Length <= 0)
                     {
-                        string sqlDroop = String.Format(@"IF (SELECT count(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE routine_name='{0}' AND ROUTINE_TYPE='FUNCTION') > 0
+                        string sqlDrop = String.Format(@"IF (SELECT count(*) FROM INFORMATION_SCHEMA.ROUTINES WHERE routine_name='{0}' AND ROUTINE_TYPE='FUNCTION') > 0
                                             DROP FUNCTION [{0}];", dr["function_name"]);
                         OleDbCommand cmd1 = new OleDbCommand("", _cm.SqlConnection);
-                        Helpers.ExecuteAndLogSql(sqlDroop, cmd1, _generateScriptOnly);
+                        Helpers.ExecuteAndLogSql(sqlDrop, cmd1, _generateScriptOnly);
                         Helpers.ExecuteAndLogSql(dr["function_body"].ToString(), cmd1, _generateScriptOnly);
                         DBSchema.Tables["function"].Rows.Add(dr.ItemArray);
                     }
@@ -2212,7 +2211,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["function"].Select(string.Format("function_name='{0}'", name));
 
                 if (drsDb.Length <= 0)
@@ -2245,7 +2244,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["function"].Select(string.Format("function_name='{0}'", name));
                 if (drsDb.Length <= 0)
                 {
@@ -2390,7 +2389,7 @@ namespace DBUpdater
         internal void PatchView(string name)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("view") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -2463,7 +2462,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["view"].Select(string.Format("view_name='{0}'", name));
 
                 if (drsDb.Length <= 0)
@@ -2496,7 +2495,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["view"].Select(string.Format("view_name='{0}'", name));
                 if (drsDb.Length <= 0)
                 {
@@ -2615,7 +2614,7 @@ namespace DBUpdater
         internal void PatchTrigger(string name)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("trigger") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -2686,7 +2685,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["trigger"].Select(string.Format("trigger_name='{0}'", name));
 
                 if (drsDb.Length <= 0)
@@ -2718,7 +2717,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["trigger"].Select(string.Format("trigger_name='{0}'", name));
                 if (drsDb.Length <= 0)
                 {
@@ -2760,7 +2759,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables[constraint].Select(string.Format("table_name='{0}' AND {1}_name='{2}'", tableName, constraint, constraintName));
                 if (drsDb.Length <= 0)
                 {
@@ -2792,7 +2791,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables[constraint].Select(string.Format("table_name='{0}' AND {1}_name='{2}'", tableName, constraint, name));
                 if (drsDb.Length <= 0)
                 {
@@ -2878,7 +2877,7 @@ namespace DBUpdater
         internal void PatchPrimaryKey(string tableName, string primary_key_name)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("primary_key") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -3131,7 +3130,7 @@ namespace DBUpdater
         internal void PatchForeignKey(string tableName, string primaryKeyName)
         {            
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("foreign_key") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -3277,7 +3276,7 @@ namespace DBUpdater
         internal void PatchUnique(string tableName, string uniqueName)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("unique") < 0) throw new ArgumentOutOfRangeException();
             try
             {
@@ -3504,7 +3503,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["identity"].Select(string.Format("table_name='{0}' AND column_name='{1}'", tableName, columnName));
                 if (drsDb.Length <= 0)
                 {
@@ -3583,7 +3582,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 if (ConnType != SupportedDbTypes.oracle) return;
 
                 DataRow[] drsDb = DBSchema.Tables["ident_sequence"].Select(string.Format("sequence_name='{0}'", name));
@@ -3822,7 +3821,7 @@ namespace DBUpdater
         internal void PatchIdentity(string tableName, bool forceNewConnect)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (ConnType == SupportedDbTypes.sqlserver)
             {
                 PatchSqlIdentity(tableName, forceNewConnect);
@@ -3871,7 +3870,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drs = DBSchema.Tables["column"].Select(string.Format("table_name='{0}'", tableName));
                 if (drs.Length <= 0)
                 {
@@ -3939,7 +3938,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drs = DBSchema.Tables["column"].Select(string.Format("table_name='{0}'", name));
                 if (drs.Length <= 0)
                 {
@@ -4292,7 +4291,7 @@ namespace DBUpdater
                             {
                                 // CLOB and VARCHAR2(4000) are treated as the same type, so such a
                                 // pair is never altered.
-                                if (!HasEqualFilds(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
+                                if (!HasEqualFields(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
                                 {
                                     // Indexes that mention the column are dropped before the
                                     // change and re-created after, because the type of an indexed
@@ -4362,7 +4361,7 @@ namespace DBUpdater
         internal void PatchColumn(string tableName, string columnName)
         {
             _generateScriptOnly = false;
-            SqlLog.ClearLor();
+            SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("column") < 0 && DBSchema.Tables.IndexOf("column") < 0) return;
             bool toAdd = false;
             bool isIdentity = false;
@@ -4439,7 +4438,7 @@ namespace DBUpdater
                     {
                         if (ColumnHaveDifferences(dr, colListDB[index]) == true)
                         {
-                            if (!HasEqualFilds(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
+                            if (!HasEqualFields(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
                             {
                                 DataTable oldindex = DBSchema.Tables["index"].Clone(); ;
                                 foreach (DataRow index_dr in DBSchema.Tables["index"].Select(String.Format("table_name='{0}'", tableName)))
@@ -4513,7 +4512,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["column"].Select(string.Format("table_name='{0}' AND column_name='{1}'", tableName, columnName));
                 DataRow[] drsMkDb = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, columnName));
                 DataRow[] drsFkDb = DBSchema.Tables["foreign_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, columnName));
@@ -4591,7 +4590,7 @@ namespace DBUpdater
         {
             try
             {
-                SqlLog.ClearLor();
+                SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["column"].Select(string.Format("table_name='{0}' AND column_name='{1}'", tableName, name));
                 DataRow[] drsMkDb = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, name));
                 DataRow[] drsFkDb = DBSchema.Tables["foreign_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, name));
@@ -4643,7 +4642,7 @@ namespace DBUpdater
         /// <summary>
         /// True only for a CLOB/VARCHAR2(4000) pair in either order, ignoring case.
         /// </summary>
-        private bool HasEqualFilds(string data, string etalon)
+        private bool HasEqualFields(string data, string etalon)
         {
            return (data.ToLower() == "clob" && etalon.ToLower() == "varchar2(4000)")
             || (data.ToLower() == "varchar2(4000)" && etalon.ToLower() == "clob");

@@ -10,7 +10,7 @@ namespace DBUpdater
     {
         static private StringBuilder _sqlLog = new StringBuilder();
 
-        static public StringBuilder ClearLor()
+        static public StringBuilder ClearLog()
         {
             // Replaces the builder rather than clearing it, so builders returned earlier keep
             // their old text.

@@ -162,7 +162,7 @@ namespace DBUpdater
                         // A clob on one side and a varchar2(4000) on the other counts as the same
                         // type; a nullability or default difference still counts.
                         if ((dr["data_type"].ToString().ToLower() != rows[0]["data_type"].ToString().ToLower()
-                                && !HasEqualFilds(dr["data_type"].ToString(), rows[0]["data_type"].ToString()))
+                                && !HasEqualFields(dr["data_type"].ToString(), rows[0]["data_type"].ToString()))
                             || (dr["nullable"].ToString().ToLower() != rows[0]["nullable"].ToString().ToLower())
                             || (dr["column_default"].ToString().TrimEnd(' ').Trim('(', ')') !=
                                 rows[0]["column_default"].ToString().TrimEnd(' ').Trim('(', ')'))
@@ -188,7 +188,7 @@ namespace DBUpdater
         /// Returns true only for the pair clob and varchar2(4000), in either order and ignoring
         /// case. Every other pair returns false, including two identical types.
         /// </summary>
-        private bool HasEqualFilds(string data, string etalon)
+        private bool HasEqualFields(string data, string etalon)
         {
             return (((data.ToLower() == "clob")&&(etalon.ToLower() == "varchar2(4000)")) ||
                     ((data.ToLower() == "varchar2(4000)") && (etalon.ToLower() == "clob")));
@@ -917,7 +917,7 @@ namespace DBUpdater
                     break;
                 }
             }
-            InitHiglighter(rtbSql);
+            InitHighlighter(rtbSql);
             rtbSql.Clear();
             sp.Visible = false;
             sp.Dispose();

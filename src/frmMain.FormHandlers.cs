@@ -6,7 +6,7 @@ namespace DBUpdater
 {
     public partial class frmMain : Form
     {
-        #region Event Handeler
+        #region Event Handler
 
         #region Local only
 
@@ -147,7 +147,7 @@ namespace DBUpdater
         /// </summary>
         /// <param name="sender">The sender of this event</param>
         /// <param name="e">The parameters for this event</param>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void bShowSqlLog_Click(object sender, EventArgs e)
         {
             FillSql(true);
         }

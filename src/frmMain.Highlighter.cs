@@ -17,7 +17,7 @@ namespace DBUpdater
         /// box's separator and descriptor lists without clearing them first, so each box should be
         /// passed in only once. A second call would register every separator and descriptor twice.
         /// </summary>
-        private void InitHiglighter(SyntaxHighlightingTextBox rtb)
+        private void InitHighlighter(SyntaxHighlightingTextBox rtb)
         {
             // Separators mark where one word ends and the next begins. Whole-word descriptors only
             // match text that lies between them. For example, with '.' listed,

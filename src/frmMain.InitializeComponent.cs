@@ -27,7 +27,7 @@ namespace DBUpdater {
       this.customPatchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.generateScriptToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
-      this.showOnlyObectsWithDifferencesToolStripMenuItemXml = new System.Windows.Forms.ToolStripMenuItem();
+      this.showOnlyObjectsWithDifferencesToolStripMenuItemXml = new System.Windows.Forms.ToolStripMenuItem();
       this.showAllToolStripMenuItemXml = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
       this.scrollDownXMLMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -37,7 +37,7 @@ namespace DBUpdater {
       this.saveDBSchemaAsXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.useSchemaAsPatchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
-      this.showOnlyObectsWithDifferencesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+      this.showOnlyObjectsWithDifferencesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.showAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
       this.scrollDownDBMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -52,7 +52,7 @@ namespace DBUpdater {
       this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.contextMenuTree = new System.Windows.Forms.ContextMenuStrip(this.components);
       this.contextMenuExpandAll = new System.Windows.Forms.ToolStripMenuItem();
-      this.contextMenuCcollapseAll = new System.Windows.Forms.ToolStripMenuItem();
+      this.contextMenuCollapseAll = new System.Windows.Forms.ToolStripMenuItem();
       this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
       this.contextMenuWinMerge = new System.Windows.Forms.ToolStripMenuItem();
       this.contextMenuPatch = new System.Windows.Forms.ToolStripMenuItem();
@@ -209,7 +209,7 @@ namespace DBUpdater {
             this.compareToolStripMenuItem,
             this.applyPatchToolStripMenuItem,
             this.toolStripSeparator7,
-            this.showOnlyObectsWithDifferencesToolStripMenuItemXml,
+            this.showOnlyObjectsWithDifferencesToolStripMenuItemXml,
             this.showAllToolStripMenuItemXml,
             this.toolStripMenuItem2,
             this.scrollDownXMLMenuItem,
@@ -301,13 +301,13 @@ namespace DBUpdater {
       this.toolStripSeparator7.Name = "toolStripSeparator7";
       this.toolStripSeparator7.Size = new System.Drawing.Size(251, 6);
       // 
-      // showOnlyObectsWithDifferencesToolStripMenuItemXml
+      // showOnlyObjectsWithDifferencesToolStripMenuItemXml
       // 
-      this.showOnlyObectsWithDifferencesToolStripMenuItemXml.Image = global::DBUpdater.Properties.Resources.filter_out;
-      this.showOnlyObectsWithDifferencesToolStripMenuItemXml.Name = "showOnlyObectsWithDifferencesToolStripMenuItemXml";
-      this.showOnlyObectsWithDifferencesToolStripMenuItemXml.Size = new System.Drawing.Size(254, 22);
-      this.showOnlyObectsWithDifferencesToolStripMenuItemXml.Text = "Show only obects with differences";
-      this.showOnlyObectsWithDifferencesToolStripMenuItemXml.Click += new System.EventHandler(this.tsbFilterXmlSchemaOut_Click);
+      this.showOnlyObjectsWithDifferencesToolStripMenuItemXml.Image = global::DBUpdater.Properties.Resources.filter_out;
+      this.showOnlyObjectsWithDifferencesToolStripMenuItemXml.Name = "showOnlyObjectsWithDifferencesToolStripMenuItemXml";
+      this.showOnlyObjectsWithDifferencesToolStripMenuItemXml.Size = new System.Drawing.Size(254, 22);
+      this.showOnlyObjectsWithDifferencesToolStripMenuItemXml.Text = "Show only obects with differences";
+      this.showOnlyObjectsWithDifferencesToolStripMenuItemXml.Click += new System.EventHandler(this.tsbFilterXmlSchemaOut_Click);
       // 
       // showAllToolStripMenuItemXml
       // 
@@ -349,7 +349,7 @@ namespace DBUpdater {
             this.saveDBSchemaAsXMLToolStripMenuItem,
             this.useSchemaAsPatchToolStripMenuItem,
             this.toolStripSeparator6,
-            this.showOnlyObectsWithDifferencesToolStripMenuItem,
+            this.showOnlyObjectsWithDifferencesToolStripMenuItem,
             this.showAllToolStripMenuItem,
             this.toolStripSeparator3,
             this.scrollDownDBMenuItem,
@@ -387,13 +387,13 @@ namespace DBUpdater {
       this.toolStripSeparator6.Name = "toolStripSeparator6";
       this.toolStripSeparator6.Size = new System.Drawing.Size(251, 6);
       // 
-      // showOnlyObectsWithDifferencesToolStripMenuItem
+      // showOnlyObjectsWithDifferencesToolStripMenuItem
       // 
-      this.showOnlyObectsWithDifferencesToolStripMenuItem.Image = global::DBUpdater.Properties.Resources.filter_out;
-      this.showOnlyObectsWithDifferencesToolStripMenuItem.Name = "showOnlyObectsWithDifferencesToolStripMenuItem";
-      this.showOnlyObectsWithDifferencesToolStripMenuItem.Size = new System.Drawing.Size(254, 22);
-      this.showOnlyObectsWithDifferencesToolStripMenuItem.Text = "Show only obects with differences";
-      this.showOnlyObectsWithDifferencesToolStripMenuItem.Click += new System.EventHandler(this.tsbFilterDbSchemaOut_Click);
+      this.showOnlyObjectsWithDifferencesToolStripMenuItem.Image = global::DBUpdater.Properties.Resources.filter_out;
+      this.showOnlyObjectsWithDifferencesToolStripMenuItem.Name = "showOnlyObjectsWithDifferencesToolStripMenuItem";
+      this.showOnlyObjectsWithDifferencesToolStripMenuItem.Size = new System.Drawing.Size(254, 22);
+      this.showOnlyObjectsWithDifferencesToolStripMenuItem.Text = "Show only obects with differences";
+      this.showOnlyObjectsWithDifferencesToolStripMenuItem.Click += new System.EventHandler(this.tsbFilterDbSchemaOut_Click);
       // 
       // showAllToolStripMenuItem
       // 
@@ -495,7 +495,7 @@ namespace DBUpdater {
       // 
       this.contextMenuTree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.contextMenuExpandAll,
-            this.contextMenuCcollapseAll,
+            this.contextMenuCollapseAll,
             this.toolStripMenuItem1,
             this.contextMenuWinMerge,
             this.contextMenuPatch,
@@ -512,12 +512,12 @@ namespace DBUpdater {
       this.contextMenuExpandAll.Text = "Expand All";
       this.contextMenuExpandAll.Click += new System.EventHandler(this.context_menu_expand_all_Click);
       // 
-      // contextMenuCcollapseAll
+      // contextMenuCollapseAll
       // 
-      this.contextMenuCcollapseAll.Name = "contextMenuCcollapseAll";
-      this.contextMenuCcollapseAll.Size = new System.Drawing.Size(152, 22);
-      this.contextMenuCcollapseAll.Text = "Collapse All";
-      this.contextMenuCcollapseAll.Click += new System.EventHandler(this.context_menu_collapse_all_Click);
+      this.contextMenuCollapseAll.Name = "contextMenuCollapseAll";
+      this.contextMenuCollapseAll.Size = new System.Drawing.Size(152, 22);
+      this.contextMenuCollapseAll.Text = "Collapse All";
+      this.contextMenuCollapseAll.Click += new System.EventHandler(this.context_menu_collapse_all_Click);
       // 
       // toolStripMenuItem1
       // 
@@ -887,7 +887,7 @@ namespace DBUpdater {
       this.bShowSqlLog.Size = new System.Drawing.Size(23, 23);
       this.bShowSqlLog.Text = "ShowSqlLog";
       this.bShowSqlLog.ToolTipText = "Show SQL Log";
-      this.bShowSqlLog.Click += new System.EventHandler(this.toolStripButton1_Click);
+      this.bShowSqlLog.Click += new System.EventHandler(this.bShowSqlLog_Click);
       // 
       // pictureWorkRight
       // 
@@ -1419,7 +1419,7 @@ namespace DBUpdater {
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(243)))), ((int)(((byte)(247)))));
-      this.BackgroundImage = global::DBUpdater.Properties.Resources.bakcground;
+      this.BackgroundImage = global::DBUpdater.Properties.Resources.background;
       this.ClientSize = new System.Drawing.Size(894, 717);
       this.Controls.Add(this.scMain);
       this.Controls.Add(this.pbLogo);

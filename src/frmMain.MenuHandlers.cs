@@ -214,7 +214,7 @@ namespace DBUpdater {
                 return;
             this.rtbSql.Clear();
             ShowLoad("db", true);
-            _schemaManager.PatchSchems(false, false);
+            _schemaManager.PatchSchema(false, false);
             this.FillTv("xml");
             this.FillTv("sql");
             this.FillErrorList(false, true);
@@ -230,7 +230,7 @@ namespace DBUpdater {
                 return;
             this.rtbSql.Clear();
             ShowLoad("db", true);
-            _schemaManager.PatchSchems(false, true);
+            _schemaManager.PatchSchema(false, true);
             this.FillTv("xml");
             this.FillTv("sql");
             this.FillErrorList(false, true);
@@ -248,7 +248,7 @@ namespace DBUpdater {
             if (frmPatchOptions.ShowDialog() == DialogResult.OK) {
                 this.rtbSql.Clear();
                 ShowLoad("db", true);
-                _schemaManager.PatchSchems(false, frmPatchOptions.check_list);
+                _schemaManager.PatchSchema(false, frmPatchOptions.check_list);
                 this.FillTv("xml");
                 this.FillTv("sql");
                 this.FillErrorList(false, true);
@@ -272,7 +272,7 @@ namespace DBUpdater {
             ShowLoad("db", true);
             // The first argument true produces the script into the SQL log only; nothing is
             // executed, so the trees are not refilled.
-            _schemaManager.PatchSchems(true, false);
+            _schemaManager.PatchSchema(true, false);
             this.errorListToolStripMenuItem.Checked = false;
             this.FillErrorList(false, true);
             this.FillSql(true);

@@ -16,7 +16,7 @@ namespace DBUpdater
             btnScrollUpDb.Enabled = HasDBSchemaLoaded();
             saveDBSchemaAsXMLToolStripMenuItem.Enabled = HasDBSchemaLoaded();
             useSchemaAsPatchToolStripMenuItem.Enabled = HasDBSchemaLoaded();
-            showOnlyObectsWithDifferencesToolStripMenuItem.Enabled = HasDBSchemaLoaded();
+            showOnlyObjectsWithDifferencesToolStripMenuItem.Enabled = HasDBSchemaLoaded();
             showAllToolStripMenuItem.Enabled = HasDBSchemaLoaded();
             scrollDownDBMenuItem.Enabled = HasDBSchemaLoaded();
             scrollUpDBMenuItem.Enabled = HasDBSchemaLoaded();
@@ -31,7 +31,7 @@ namespace DBUpdater
             btnScrollUpXml.Enabled = HasXMLSchemaLoaded();
             compareToolStripMenuItem.Enabled = HasXMLSchemaLoaded();
             applyPatchToolStripMenuItem.Enabled = HasXMLSchemaLoaded();
-            showOnlyObectsWithDifferencesToolStripMenuItemXml.Enabled = HasXMLSchemaLoaded();
+            showOnlyObjectsWithDifferencesToolStripMenuItemXml.Enabled = HasXMLSchemaLoaded();
             showAllToolStripMenuItemXml.Enabled = HasXMLSchemaLoaded();
             scrollDownXMLMenuItem.Enabled = HasXMLSchemaLoaded();
             scrollUpXMLMenuItem.Enabled = HasXMLSchemaLoaded();
@@ -283,16 +283,16 @@ namespace DBUpdater
                                 // "table|column" key. A name whose tail does not parse is skipped
                                 // without error.
                                 int orgHash = childNode.Name.Remove(0, "column: ".Length).ToUpper().GetHashCode();
-                                int cp;
-                                if (Int32.TryParse(row["sequence_name"].ToString().Substring(4), out cp))
+                                int nameHash;
+                                if (Int32.TryParse(row["sequence_name"].ToString().Substring(4), out nameHash))
                                 {
                                     // Both sides are compared by absolute value, so a negative
                                     // hash matches a positive number. int.MinValue stays negative
                                     // after negation, so a key hashing to it never matches.
                                     orgHash *= orgHash > 0 ? 1 : -1;
-                                    cp *= cp > 0 ? 1 : -1;
+                                    nameHash *= nameHash > 0 ? 1 : -1;
 
-                                    if (orgHash == cp)
+                                    if (orgHash == nameHash)
                                     {
                                         childNode.Nodes.Add("sequence: " + row["sequence_name"],
                                             string.Format("{0}({1}, {2})", row["sequence_name"], row["min_value"], row["increment_by"]), 7, 7);
@@ -325,13 +325,13 @@ namespace DBUpdater
                                 // stands, without upper-casing, and the trigger name's number
                                 // starts after its first five characters.
                                 int orgHash = childNode.Name.Remove(0, "column: ".Length).GetHashCode();
-                                int cp;
-                                if (Int32.TryParse(row["trigger_name"].ToString().Substring(5), out cp))
+                                int nameHash;
+                                if (Int32.TryParse(row["trigger_name"].ToString().Substring(5), out nameHash))
                                 {
                                     orgHash *= orgHash > 0 ? 1 : -1;
-                                    cp *= cp > 0 ? 1 : -1;
+                                    nameHash *= nameHash > 0 ? 1 : -1;
 
-                                    if (orgHash == cp)
+                                    if (orgHash == nameHash)
                                     {
                                         TreeNode identTriggerNode = childNode.Nodes.Add("ident_trigger: " + row["trigger_name"], row["trigger_name"].ToString(), 8, 8);
                                         identTriggerNode.ToolTipText = row["trigger_body"].ToString();
@@ -370,8 +370,8 @@ namespace DBUpdater
                             {
                                 // Parameters whose name text contains " OUT" get the output icon
                                 // 11; all others get the input icon 10.
-                                int ii = prow["parameter_name"].ToString().Contains(" OUT") ? 11 : 10;
-                                node.Nodes.Add("procedure_parameter:" + prow["parameter_name"], prow["parameter_name"].ToString(), ii, ii);
+                                int imageIndex = prow["parameter_name"].ToString().Contains(" OUT") ? 11 : 10;
+                                node.Nodes.Add("procedure_parameter:" + prow["parameter_name"], prow["parameter_name"].ToString(), imageIndex, imageIndex);
                             }
                         }
                     }

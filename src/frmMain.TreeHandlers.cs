@@ -19,9 +19,9 @@ namespace DBUpdater
             {
                 string[] par = null;
                 int insNode = 0;
-                TreeNode __node = null;
-                TreeNode[] __nodes = null;
-                // insNode and __node are shared by all cases; only one case runs per click, so
+                TreeNode parentNode = null;
+                TreeNode[] foundNodes = null;
+                // insNode and parentNode are shared by all cases; only one case runs per click, so
                 // insNode always starts at zero.
                 string nodeType = _selectedDbNode.Name.Split(':')[0];
                 switch(nodeType)
@@ -54,31 +54,31 @@ namespace DBUpdater
                         _schemaManager.PatchColumn(par[0], par[1]);
                         _selectedDbNode.ForeColor = Color.Black;
                         // update columns node
-                        __nodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Parent.Name, true);
-                        if (__nodes.Length > 0)
+                        foundNodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Parent.Name, true);
+                        if (foundNodes.Length > 0)
                         {
-                            __node = __nodes[0].Nodes["columns: " + par[0]];
+                            parentNode = foundNodes[0].Nodes["columns: " + par[0]];
                         }
                         else
                         {
                             // The table is missing from the DB tree. A table node and its Columns
                             // node are created at the alphabetical position among existing "table:
                             // " nodes.
-                            __nodes = tvDbSchema.Nodes.Find("Tables", true);
+                            foundNodes = tvDbSchema.Nodes.Find("Tables", true);
                             // insert the table node and the columns node
-                            foreach (TreeNode node in __nodes[0].Nodes)
+                            foreach (TreeNode node in foundNodes[0].Nodes)
                             {
                                 // Counts the siblings that sort before the new name; that count is
                                 // the index that keeps the list in ordinal String.Compare order.
                                 if (String.Compare(node.Name, "table: " + par[0]) < 0)
                                     insNode++;
                             }
-                            __node = __nodes[0].Nodes.Insert(insNode, "table: " + par[0], par[0], 2, 2).Nodes.Add("columns: " + par[0], "Columns");
+                            parentNode = foundNodes[0].Nodes.Insert(insNode, "table: " + par[0], par[0], 2, 2).Nodes.Add("columns: " + par[0], "Columns");
                         }
 
 						// Any stale copy is removed first so that the node is not listed twice
 						// after the insert.
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// get the dataset
 						DataRow[] dr =_schemaManager.DBSchema.Tables["column"].
@@ -102,13 +102,13 @@ namespace DBUpdater
                         // only when they are found in the freshly patched DB schema.
                         if (_schemaManager.ConnType == SupportedDbTypes.sqlserver)
                         {
-                            __node.Nodes.Insert(colPos, (TreeNode)_selectedDbNode.Clone());
+                            parentNode.Nodes.Insert(colPos, (TreeNode)_selectedDbNode.Clone());
                         }
                         else
                         {
                             TreeNode clonedNode = (TreeNode)_selectedDbNode.Clone();
                             clonedNode.Nodes.Clear();
-                            __node.Nodes.Insert(colPos, clonedNode);
+                            parentNode.Nodes.Insert(colPos, clonedNode);
 
                             // Sequence and trigger names for an identity column are derived from
                             // the hash of "TABLE|COLUMN" in upper case, made non-negative. For
@@ -134,106 +134,106 @@ namespace DBUpdater
 						_schemaManager.PatchIndex(par[0], par[1]);
 						_selectedDbNode.ForeColor = Color.Black;
 						// update indexes node
-						__nodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
-						if (__nodes.Length > 0)
-							__node = __nodes[0];
+						foundNodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
+						if (foundNodes.Length > 0)
+							parentNode = foundNodes[0];
 						else
 						{
-							__nodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
+							foundNodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
 							// If no table node exists in the DB tree, nothing is inserted; the
 							// schema is still reloaded below.
-							if (__nodes.Length <= 0)
+							if (foundNodes.Length <= 0)
 								break;
-							__node = __nodes[0].Nodes.Add("indexes " + par[0].Trim(), "Indexes");
+							parentNode = foundNodes[0].Nodes.Add("indexes " + par[0].Trim(), "Indexes");
 						}
 
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "primary_key":
 						par = _selectedDbNode.Name.Remove(0, "primary_key: ".Length).Split('|');
 						_schemaManager.PatchPrimaryKey(par[0], par[1]);
 						_selectedDbNode.ForeColor = Color.Black;
 						// update primary keys node
-						__nodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
-						if (__nodes.Length > 0)
-							__node = __nodes[0];
+						foundNodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
+						if (foundNodes.Length > 0)
+							parentNode = foundNodes[0];
 						else
 						{
-							__nodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
-							if (__nodes.Length <= 0)
+							foundNodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
+							if (foundNodes.Length <= 0)
 								break;
-							__node = __nodes[0].Nodes.Add("constraints " + par[0].Trim(), "Constraints");
+							parentNode = foundNodes[0].Nodes.Add("constraints " + par[0].Trim(), "Constraints");
 						}
 						
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "foreign_key":
 						par = _selectedDbNode.Name.Remove(0, "foreign_key: ".Length).Split('|');
 						_schemaManager.PatchForeignKey(par[0], par[1]);
 						_selectedDbNode.ForeColor = Color.Black;
 						// update foreign keys node
-						__nodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
-						if (__nodes.Length > 0)
-							__node = __nodes[0];
+						foundNodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
+						if (foundNodes.Length > 0)
+							parentNode = foundNodes[0];
 						else
 						{
-							__nodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
-							if (__nodes.Length <= 0)
+							foundNodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
+							if (foundNodes.Length <= 0)
 								break;
-							__node = __nodes[0].Nodes.Add("constraints " + par[0].Trim(), "Constraints");
+							parentNode = foundNodes[0].Nodes.Add("constraints " + par[0].Trim(), "Constraints");
 						}
 
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "unique":
 						par = _selectedDbNode.Name.Remove(0, "unique: ".Length).Split('|');
 						_schemaManager.PatchUnique(par[0], par[1]);
 						_selectedDbNode.ForeColor = Color.Black;
 						// update unique constraints node
-						__nodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
-						if (__nodes.Length > 0)
-							__node = __nodes[0];
+						foundNodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
+						if (foundNodes.Length > 0)
+							parentNode = foundNodes[0];
 						else
 						{
-							__nodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
-							if (__nodes.Length <= 0)
+							foundNodes = tvDbSchema.Nodes.Find("table: " + par[0].Trim(), true);
+							if (foundNodes.Length <= 0)
 								break;
-							__node = __nodes[0].Nodes.Add("constraints " + par[0].Trim(), "Constraints");
+							parentNode = foundNodes[0].Nodes.Add("constraints " + par[0].Trim(), "Constraints");
 						}
 						
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "identity":
 						par = _selectedDbNode.Name.Remove(0, "identity: ".Length).Split('|');
@@ -241,39 +241,39 @@ namespace DBUpdater
 						_selectedDbNode.ForeColor = Color.Black;
 
 						// update the parent node
-						__nodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
-						if (__nodes.Length > 0)
+						foundNodes = tvDbSchema.Nodes.Find(_selectedDbNode.Parent.Name, true);
+						if (foundNodes.Length > 0)
 						{
-							__node = __nodes[0];
+							parentNode = foundNodes[0];
 							// On SQL Server the identity node is simply moved to the top. Otherwise
 							// its children are rebuilt as the generated sequence and trigger, and
 							// the node is also listed under the Triggers group.
 							if (_schemaManager.ConnType == SupportedDbTypes.sqlserver)
 							{
-								__node.Nodes.RemoveByKey(_selectedDbNode.Name);
-								__node.Nodes.Insert(0, (TreeNode)_selectedDbNode.Clone());
+								parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
+								parentNode.Nodes.Insert(0, (TreeNode)_selectedDbNode.Clone());
 							} 
 							else
 							{
                                 par = _selectedDbNode.Name.Remove(0, "identity: ".Length).Split('|');
                                 Int32 HCode = String.Format("{0}|{1}", par[0], par[1]).ToUpper().GetHashCode();
                                 HCode = (HCode < 0 ? HCode * -1 : HCode);
-                                __node.Nodes.Clear();
-                                __node.Nodes.Add("sequence: seq_" + HCode, "seq_" + HCode, 7, 7);
-                                __node.Nodes.Add("ident_trigger: trig_" + HCode, "trig_" + HCode, 8, 8);
+                                parentNode.Nodes.Clear();
+                                parentNode.Nodes.Add("sequence: seq_" + HCode, "seq_" + HCode, 7, 7);
+                                parentNode.Nodes.Add("ident_trigger: trig_" + HCode, "trig_" + HCode, 8, 8);
                                 if (tvDbSchema.Nodes.Find("Triggers", false).Length > 0)
-                                    __node = tvDbSchema.Nodes["Triggers"];
+                                    parentNode = tvDbSchema.Nodes["Triggers"];
                                 else
-								    __node = tvDbSchema.Nodes.Add("Triggers", "Triggers");
+								    parentNode = tvDbSchema.Nodes.Add("Triggers", "Triggers");
 
-                                __node.Nodes.RemoveByKey(_selectedDbNode.Name);
+                                parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 								// calculate an insert position
-								foreach (TreeNode node in __node.Nodes)
+								foreach (TreeNode node in parentNode.Nodes)
 								{
 									if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 										insNode++;
 								}
-								__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+								parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 							}
 						}
 						break;
@@ -282,76 +282,76 @@ namespace DBUpdater
 						_selectedDbNode.ForeColor = Color.Black;
 						// update a "Stored Procedures" node
 						if (tvDbSchema.Nodes.Find("Stored Procedures", false).Length > 0)
-							__node = tvDbSchema.Nodes["Stored Procedures"];
+							parentNode = tvDbSchema.Nodes["Stored Procedures"];
 						else
-							__node = tvDbSchema.Nodes.Add("Stored Procedures", "Stored Procedures");
+							parentNode = tvDbSchema.Nodes.Add("Stored Procedures", "Stored Procedures");
 
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "function":
 						_schemaManager.PatchFunction(_selectedDbNode.Name.Remove(0, "function: ".Length));
 						_selectedDbNode.ForeColor = Color.Black;
 						// update a "Functions" node
 						if (tvDbSchema.Nodes.Find("Functions", false).Length > 0)
-							__node = tvDbSchema.Nodes["Functions"];
+							parentNode = tvDbSchema.Nodes["Functions"];
 						else
-							__node = tvDbSchema.Nodes.Add("Functions", "Functions");
+							parentNode = tvDbSchema.Nodes.Add("Functions", "Functions");
 
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "trigger":
 						_schemaManager.PatchTrigger(_selectedDbNode.Name.Remove(0, "trigger: ".Length));
 						_selectedDbNode.ForeColor = Color.Black;
 						// update a "Triggers" node
 						if (tvDbSchema.Nodes.Find("Triggers", false).Length > 0)
-							__node = tvDbSchema.Nodes["Triggers"];
+							parentNode = tvDbSchema.Nodes["Triggers"];
 						else
-							__node = tvDbSchema.Nodes.Add("Triggers", "Triggers");
+							parentNode = tvDbSchema.Nodes.Add("Triggers", "Triggers");
 
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					case "view":
 						_schemaManager.PatchView(_selectedDbNode.Name.Remove(0, "view: ".Length));
 						_selectedDbNode.ForeColor = Color.Black;
 						// update a "Views" node
 						if (tvDbSchema.Nodes.Find("Views", false).Length > 0)
-							__node = tvDbSchema.Nodes["Views"];
+							parentNode = tvDbSchema.Nodes["Views"];
 						else
-							__node = tvDbSchema.Nodes.Add("Views", "Views");
+							parentNode = tvDbSchema.Nodes.Add("Views", "Views");
 
-						__node.Nodes.RemoveByKey(_selectedDbNode.Name);
+						parentNode.Nodes.RemoveByKey(_selectedDbNode.Name);
 
 						// calculate an insert position
-						foreach (TreeNode node in __node.Nodes)
+						foreach (TreeNode node in parentNode.Nodes)
 						{
 							if (String.Compare(node.Name, _selectedDbNode.Name) < 0)
 								insNode++;
 						}
-						__node.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
+						parentNode.Nodes.Insert(insNode, (TreeNode)_selectedDbNode.Clone());
 						break;
 					// Node types that cannot be patched leave without reloading the schema or
 					// updating the error list.
@@ -388,7 +388,7 @@ namespace DBUpdater
             {
                 string[] par = null;
                 string nodeType = _selectedDbNode.Name.Split(':')[0];
-                TreeNode __parentNode;
+                TreeNode parentNode;
                 switch (nodeType)
                 {
                     case "table":
@@ -455,9 +455,9 @@ namespace DBUpdater
                     && _selectedDbNode.Name.Split(':')[0] != "ident_trigger"
                     && _selectedDbNode.Name.Split(':')[0] != "sequence")
                 {
-                    __parentNode = _selectedDbNode.Parent;
+                    parentNode = _selectedDbNode.Parent;
                     _selectedDbNode.Remove();
-                    _selectedDbNode = __parentNode;
+                    _selectedDbNode = parentNode;
                 }
                 // The last node reached, which is the object itself or the highest emptied group,
                 // is removed here.
@@ -754,7 +754,7 @@ namespace DBUpdater
                 contextMenuView.Visible = CanViewCode(info.Node.Name.Split(':')[0]); 
                 contextMenuRename.Visible = CanRenameNode(info.Node.Name.Split(':')[0]);
                 contextMenuExpandAll.Visible = info.Node.Nodes.Count > 0;
-                contextMenuCcollapseAll.Visible = info.Node.Nodes.Count > 0;
+                contextMenuCollapseAll.Visible = info.Node.Nodes.Count > 0;
 
                 // Menu handlers act on this stored node, not on the tree's selection.
                 _selectedDbNode = info.Node;
@@ -783,7 +783,7 @@ namespace DBUpdater
 				if (_schemaManager.DBSchema != null)
 				    contextMenuWinMerge.Visible = CanCompareNode(info.Node.Name.Split(':')[0]); 
                 contextMenuExpandAll.Visible = info.Node.Nodes.Count > 0;
-                contextMenuCcollapseAll.Visible = info.Node.Nodes.Count > 0;
+                contextMenuCollapseAll.Visible = info.Node.Nodes.Count > 0;
 
                 _selectedDbNode = info.Node;
                 contextMenuTree.Show((Control)tvXmlSchema, new Point(e.X, e.Y));

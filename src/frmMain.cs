@@ -37,7 +37,7 @@ namespace DBUpdater
         private ToolStripMenuItem applyPatchToolStripMenuItem;
         private ToolStripMenuItem loadDBSchemaToolStripMenuItem;
         private ToolStripMenuItem saveDBSchemaAsXMLToolStripMenuItem;
-        private ToolStripMenuItem showOnlyObectsWithDifferencesToolStripMenuItem;
+        private ToolStripMenuItem showOnlyObjectsWithDifferencesToolStripMenuItem;
         private ToolStripMenuItem showAllToolStripMenuItem;
         private ToolStripMenuItem useSchemaAsPatchToolStripMenuItem;
         private ToolStripMenuItem viewToolStripMenuItem;
@@ -97,10 +97,10 @@ namespace DBUpdater
         private ToolStripStatusLabel tsslblDbBrown;
         private ToolStripSeparator toolStripSeparator6;
         private ToolStripSeparator toolStripSeparator7;
-        private ToolStripMenuItem showOnlyObectsWithDifferencesToolStripMenuItemXml;
+        private ToolStripMenuItem showOnlyObjectsWithDifferencesToolStripMenuItemXml;
         private ToolStripMenuItem showAllToolStripMenuItemXml;
         private ToolStripMenuItem contextMenuExpandAll;
-        private ToolStripMenuItem contextMenuCcollapseAll;
+        private ToolStripMenuItem contextMenuCollapseAll;
         private ToolStripMenuItem contextMenuRename;
         private ToolStripSeparator toolStripMenuItem1;
         private ToolStripMenuItem customCompareToolStripMenuItem;

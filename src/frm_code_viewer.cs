@@ -16,7 +16,7 @@ namespace DBUpdater
             InitializeComponent();
             // The highlighter is set up before any text goes in, so its separators and word rules
             // are already in place when the code arrives.
-            init_higlighter(rtb_code);
+            init_highlighter(rtb_code);
             // The control is emptied first so that the appended code is the only text in it.
             rtb_code.Clear();
             // Any code passed in is shown as it is; the control is read-only, so the user cannot
@@ -31,7 +31,7 @@ namespace DBUpdater
         /// added to the control's lists rather than replacing them, so running this twice on the
         /// same control would add every entry again.
         /// </summary>
-        private void init_higlighter(SyntaxHighlightingTextBox rtb)
+        private void init_highlighter(SyntaxHighlightingTextBox rtb)
         {
             // These two settings repeat the designer values, so the control still fills its panel
             // even if the designer layout changes.

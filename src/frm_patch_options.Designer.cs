@@ -93,7 +93,7 @@ namespace DBUpdater
         private System.Windows.Forms.Button btn_ok;
         private System.Windows.Forms.Button btn_cancel;
         /// <summary>
-        /// Public because frmMain hands it to SchemaManager.PatchSchems after OK.
+        /// Public because frmMain hands it to SchemaManager.PatchSchema after OK.
         /// </summary>
         public System.Windows.Forms.CheckedListBox check_list;
     }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace DBUpdater
 {
     /// <summary>
-    /// Lets the user pick what a custom patch applies. SchemaManager.PatchSchems keys the options
+    /// Lets the user pick what a custom patch applies. SchemaManager.PatchSchema keys the options
     /// by the item texts, so they must stay as they are.
     /// </summary>
     public partial class frm_patch_options : Form

@@ -86,7 +86,7 @@ namespace UrielGuy.SyntaxHighlightingTextBox
     /// </summary>
     public class SyntaxHighlightingTextBox : RichTextBox
     {
-        private readonly List<char> _seperators = new List<char>();
+        private readonly List<char> _separators = new List<char>();
         private readonly List<HighlightDescriptor> _highlightDescriptors = new List<HighlightDescriptor>();
         private bool _colouring;
 
@@ -95,7 +95,7 @@ namespace UrielGuy.SyntaxHighlightingTextBox
         /// </summary>
         public List<char> Seperators
         {
-            get { return _seperators; }
+            get { return _separators; }
         }
 
         /// <summary>
@@ -193,14 +193,14 @@ namespace UrielGuy.SyntaxHighlightingTextBox
                         PaintRange(i, end - i, span.Color, span.Font);
                         i = end;
                     }
-                    else if (_seperators.Contains(text[i]))
+                    else if (_separators.Contains(text[i]))
                     {
                         i++;
                     }
                     else
                     {
                         int start = i;
-                        while (i < text.Length && !_seperators.Contains(text[i]) && SpanAt(text, i, spans, comparison) == null)
+                        while (i < text.Length && !_separators.Contains(text[i]) && SpanAt(text, i, spans, comparison) == null)
                         {
                             i++;
                         }

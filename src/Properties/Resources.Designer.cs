@@ -55,9 +55,9 @@ namespace DBUpdater.Properties {
             }
         }
 
-        internal static System.Drawing.Bitmap bakcground {
+        internal static System.Drawing.Bitmap background {
             get {
-                object obj = ResourceManager.GetObject("bakcground", resourceCulture);
+                object obj = ResourceManager.GetObject("background", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

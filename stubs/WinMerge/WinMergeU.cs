@@ -1,6 +1,6 @@
 // Stand-in for WinMergeU.exe, the outside WinMerge program. It is not WinMerge.
 //
-// DBUpdater's "External Merge" command (SchemaManager.RunWinMarge) writes XML_<db>_<name>.txt and
+// DBUpdater's "External Merge" command (SchemaManager.RunWinMerge) writes XML_<db>_<name>.txt and
 // DB_<db>_<name>.txt into the current folder, runs <current folder>\WinMerge\WinMergeU.exe with the
 // two file paths as arguments, waits for it to exit and deletes both files. WinMerge is a Windows
 // program that does not run here, so this console program takes its place: it reads the two files

@@ -60,11 +60,11 @@ namespace DBUpdater.Tests
             CheckedListBox options = new CheckedListBox();
             options.Items.Add("Patch Procedures", false);
             options.Items.Add("Patch Views", true);
-            Kit.Manager.PatchSchems(true, options);
+            Kit.Manager.PatchSchema(true, options);
             Assert.DoesNotContain("CREATE PROCEDURE", Kit.Manager.SQLLog);
             Assert.Contains("CREATE VIEW", Kit.Manager.SQLLog);
             Assert.Contains("CREATE FUNCTION", Kit.Manager.SQLLog);
-            Kit.Manager.PatchSchems(true, false);
+            Kit.Manager.PatchSchema(true, false);
             Assert.Contains("CREATE PROCEDURE", Kit.Manager.SQLLog);
         }
 
