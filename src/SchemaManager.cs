@@ -127,8 +127,8 @@ namespace DBUpdater
         public void FixedIndexColumnName()
         {
             List<string> currentColumnStringsOfIndexes = new List<string>();
-            List<string> _realColumnNamesOfIndexes = new List<string>();
-            List<string> intersectionNamesOfIndexes = new List<string>();
+            List<string> realColumnNamesOfIndexes = new List<string>();
+            List<string> sysNamesOfIndexes = new List<string>();
             string finalIndexColumnString = null;
             if (ConnType != SupportedDbTypes.sqlserver)
             {
@@ -144,16 +144,16 @@ namespace DBUpdater
                         }
                         // GetIndexColumnName returns expressions in the order the query returns
                         // them; they are reversed before being matched to SYS_ tokens by position.
-                        _realColumnNamesOfIndexes = GetIndexColumnName(dr["index_name"].ToString());
-                        _realColumnNamesOfIndexes.Reverse();
+                        realColumnNamesOfIndexes = GetIndexColumnName(dr["index_name"].ToString());
+                        realColumnNamesOfIndexes.Reverse();
                         // Only tokens holding "SYS_" are replaced, so the i-th SYS_ token takes
                         // the i-th reversed expression. If there are more SYS_ tokens than
                         // expressions, indexing past the list throws.
-                        intersectionNamesOfIndexes = currentColumnStringsOfIndexes.Where(x => x.Contains("SYS_")).ToList();
+                        sysNamesOfIndexes = currentColumnStringsOfIndexes.Where(x => x.Contains("SYS_")).ToList();
                         int i;
-                        for(i = 0; i < intersectionNamesOfIndexes.Count; i++)
+                        for(i = 0; i < sysNamesOfIndexes.Count; i++)
                         {
-                            finalIndexColumnString = finalIndexColumnString.Replace(intersectionNamesOfIndexes[i], _realColumnNamesOfIndexes[i]);
+                            finalIndexColumnString = finalIndexColumnString.Replace(sysNamesOfIndexes[i], realColumnNamesOfIndexes[i]);
                         }
                         // Double quotes from the expression text are dropped so the stored column
                         // list compares with the unquoted XML form.
@@ -417,7 +417,7 @@ namespace DBUpdater
             PatchSchema(script_only, false);            
         }
 
-        #region Patch speciâ–’ items
+        #region Patch specific items
         /// <summary>
         /// Patches one table without the outer transaction (unsafe mode is passed as true, so each
         /// object commits separately) and with errors rethrown instead of prompting.
@@ -445,9 +445,9 @@ namespace DBUpdater
                 }
                 // The identity step clears the SQL log through PatchIdentity, so the log built so
                 // far is kept here and put back in front afterwards.
-                System.Text.StringBuilder identity_log = SqlLog.GetBuilder();
+                System.Text.StringBuilder logBeforeIdentity = SqlLog.GetBuilder();
                 PatchIdentity(tableName, true);
-                SqlLog.Insert(identity_log);
+                SqlLog.Insert(logBeforeIdentity);
                 _cm.CheckConnection(ConnectionState.Closed);
 
             }
@@ -1299,13 +1299,13 @@ namespace DBUpdater
                 }
                 else
                 {
-                    Regex Start = new Regex(@"[(\s]@.");
-                    Regex End = new Regex(@"[)\s]WITH\s|[)\s]FOR\s|[)\s]AS\s");
+                    Regex startPattern = new Regex(@"[(\s]@.");
+                    Regex endPattern = new Regex(@"[)\s]WITH\s|[)\s]FOR\s|[)\s]AS\s");
 
-                    start = Start.Match(proc_body).Index;
+                    start = startPattern.Match(proc_body).Index;
                     // Match.Index is 0 when there is no match, so a missing marker gives zero or a
                     // negative length and the body is skipped by the check below.
-                    end = End.Match(proc_body).Index - start;
+                    end = endPattern.Match(proc_body).Index - start;
                 }
                 //add <parameter_name, procedure_name> to parameter_table
 
@@ -1828,9 +1828,9 @@ namespace DBUpdater
                 catch (Exception ex)
                 {
                     string strError = string.Format("Stored Procedure '{0}' cannot not be created. \nError: {1}", dr["procedure_name"], ex.Message);
-                    string str = "procedure: " + dr["procedure_name"];
+                    string strSource = "procedure: " + dr["procedure_name"];
 
-                    PatchException(ex, strError, str, patch_exceptions, unsafe_mode);
+                    PatchException(ex, strError, strSource, patch_exceptions, unsafe_mode);
                 }
             }
         }
@@ -2190,7 +2190,6 @@ namespace DBUpdater
                         if (drsDb[0]["function_body"].ToString().Trim(new char[] { ' ', '\t', '\n', '\r' })
                             != dr["function_body"].ToString().Trim(new char[] { ' ', '\t', '\n', '\r' }))
                         {
-                            OracleCommand cmd = new OracleCommand("", _cm.OraConnection);
                             Helpers.ExecuteNonQuery(dr["function_body"].ToString().ToUpper().Contains("CREATE FUNCTION ") ? dr["function_body"].ToString() : String.Format("CREATE OR REPLACE {0}", dr["function_body"]), _cm.OraConnection, _generateScriptOnly);
 
 
@@ -2357,23 +2356,23 @@ namespace DBUpdater
             }
             else
             {
-                string view_body="";
+                string commandText="";
                 if (row["view_body"].ToString().ToUpper().Contains("CREATE VIEW "))
                 {
                     if (MessageBox.Show("Probably view script is in SqlServer format, would you like to skip it?", "Create View Script Error", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                     {
                         return;
                     }
-                    view_body = row["view_body"].ToString(); 
+                    commandText = row["view_body"].ToString(); 
                 }
                 else
                 {
                     // For a view V with body "SELECT 1 FROM DUAL" this runs "CREATE OR REPLACE
                     // VIEW V AS SELECT 1 FROM DUAL".
-                    view_body = string.Format("CREATE OR REPLACE VIEW {0} AS {1}", row["view_name"],row["view_body"]);
+                    commandText = string.Format("CREATE OR REPLACE VIEW {0} AS {1}", row["view_name"],row["view_body"]);
                 }
             
-                Helpers.ExecuteNonQuery(view_body, _cm.OraConnection, _cm.OraTrans, _generateScriptOnly);
+                Helpers.ExecuteNonQuery(commandText, _cm.OraConnection, _cm.OraTrans, _generateScriptOnly);
 
                 if (initialRow == null)
                 {
@@ -2564,9 +2563,9 @@ namespace DBUpdater
                 catch (Exception ex)
                 {
                     string strError = String.Format("Trigger '{0}' cannot not be created. \nError: {1}", dr["trigger_name"], ex.Message);
-                    string strObject = "trigger: " + dr["trigger_name"];
+                    string strSource = "trigger: " + dr["trigger_name"];
 
-                    PatchException(ex, strError, strObject, patch_exceptions, unsafe_mode);
+                    PatchException(ex, strError, strSource, patch_exceptions, unsafe_mode);
                 }
             }
         }
@@ -2634,11 +2633,11 @@ namespace DBUpdater
                 {
                     if (drsDb.Length <= 0)
                     {
-                        OleDbCommand cmd11 = new OleDbCommand("", _cm.SqlConnection);
+                        OleDbCommand cmd1 = new OleDbCommand("", _cm.SqlConnection);
                         Helpers.ExecuteAndLogSql(string.Format(@"IF (SELECT count(*) FROM sys.sql_modules AS m LEFT JOIN sys.objects AS o ON (m.object_id = o.object_id) 
                                            WHERE o.name = '{0}' AND o.type_desc LIKE '%TRIGGER%') > 0 
-                                           DROP TRIGGER {0} ;", dr["trigger_name"]), cmd11, _generateScriptOnly);
-                        Helpers.ExecuteAndLogSql(dr["trigger_body"].ToString(), cmd11, _generateScriptOnly);
+                                           DROP TRIGGER {0} ;", dr["trigger_name"]), cmd1, _generateScriptOnly);
+                        Helpers.ExecuteAndLogSql(dr["trigger_body"].ToString(), cmd1, _generateScriptOnly);
                         DBSchema.Tables["trigger"].Rows.Add(dr.ItemArray);
                     }
                     else
@@ -2861,10 +2860,10 @@ namespace DBUpdater
                 }
                 catch (Exception ex)
                 {
-                    string strMessage = String.Format("Primary Key '{0}' cannot not be created. \nError: {1}", dr["primary_key_name"], ex.Message);
-                    string str = "primary_key: " + dr["table_name"] + "|" + dr["primary_key_name"];
+                    string strError = String.Format("Primary Key '{0}' cannot not be created. \nError: {1}", dr["primary_key_name"], ex.Message);
+                    string strSource = "primary_key: " + dr["table_name"] + "|" + dr["primary_key_name"];
 
-                    PatchException(ex, strMessage, str, patch_exceptions, unsafe_mode);
+                    PatchException(ex, strError, strSource, patch_exceptions, unsafe_mode);
                 }
             }
         }
@@ -3118,24 +3117,24 @@ namespace DBUpdater
                     }
                     catch (Exception ex)
                     {
-                        string strMessage = String.Format("Foreign Key '{0}' cannot not be created. \nError: {1}", dr["foreign_key_name"], ex.Message);
-                        string str = "foreign_key: " + dr["table_name"] + "|" + dr["foreign_key_name"];
+                        string strError = String.Format("Foreign Key '{0}' cannot not be created. \nError: {1}", dr["foreign_key_name"], ex.Message);
+                        string strSource = "foreign_key: " + dr["table_name"] + "|" + dr["foreign_key_name"];
 
-                        PatchException(ex, strMessage, str, patch_exceptions, unsafe_mode);
+                        PatchException(ex, strError, strSource, patch_exceptions, unsafe_mode);
                     }
                 }
             }
         }
 
-        internal void PatchForeignKey(string tableName, string primaryKeyName)
+        internal void PatchForeignKey(string tableName, string foreignKeyName)
         {            
             _generateScriptOnly = false;
             SqlLog.ClearLog();
             if (XMLSchema.Tables.IndexOf("foreign_key") < 0) throw new ArgumentOutOfRangeException();
             try
             {
-                DataRow[] drsDb = DBSchema.Tables["foreign_key"].Select(string.Format("foreign_key_name='{0}' AND table_name='{1}'", primaryKeyName, tableName));
-                DataRow[] drsXml = XMLSchema.Tables["foreign_key"].Select(string.Format("foreign_key_name='{0}' AND table_name='{1}'", primaryKeyName, tableName));
+                DataRow[] drsDb = DBSchema.Tables["foreign_key"].Select(string.Format("foreign_key_name='{0}' AND table_name='{1}'", foreignKeyName, tableName));
+                DataRow[] drsXml = XMLSchema.Tables["foreign_key"].Select(string.Format("foreign_key_name='{0}' AND table_name='{1}'", foreignKeyName, tableName));
 
                 if (drsXml.Length <= 0)
                 {
@@ -3265,9 +3264,9 @@ namespace DBUpdater
                     catch (Exception ex)
                     {
                         string strError = string.Format("Unique constraint '{0}' cannot not be created. \nError: {1}", dr["unique_name"], ex.Message);
-                        string str = String.Format("unique: {0}|{1}", dr["table_name"], dr["unique_name"]);
+                        string strSource = String.Format("unique: {0}|{1}", dr["table_name"], dr["unique_name"]);
 
-                        PatchException(ex, strError, str, patch_exceptions, unsafe_mode);
+                        PatchException(ex, strError, strSource, patch_exceptions, unsafe_mode);
                     }
                 }
             }
@@ -4291,7 +4290,7 @@ namespace DBUpdater
                             {
                                 // CLOB and VARCHAR2(4000) are treated as the same type, so such a
                                 // pair is never altered.
-                                if (!HasEqualFields(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
+                                if (!HasEqualTypes(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
                                 {
                                     // Indexes that mention the column are dropped before the
                                     // change and re-created after, because the type of an indexed
@@ -4438,7 +4437,7 @@ namespace DBUpdater
                     {
                         if (ColumnHaveDifferences(dr, colListDB[index]) == true)
                         {
-                            if (!HasEqualFields(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
+                            if (!HasEqualTypes(dr["data_type"].ToString(), colListDB[index]["data_type"].ToString()))
                             {
                                 DataTable oldindex = DBSchema.Tables["index"].Clone(); ;
                                 foreach (DataRow index_dr in DBSchema.Tables["index"].Select(String.Format("table_name='{0}'", tableName)))
@@ -4514,7 +4513,7 @@ namespace DBUpdater
             {
                 SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["column"].Select(string.Format("table_name='{0}' AND column_name='{1}'", tableName, columnName));
-                DataRow[] drsMkDb = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, columnName));
+                DataRow[] drsPkDb = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, columnName));
                 DataRow[] drsFkDb = DBSchema.Tables["foreign_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, columnName));
                 DataRow[] drsIDb = DBSchema.Tables["index"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, columnName));
                 DataRow[] drsTDb = DBSchema.Tables["trigger"].Select(string.Format("trigger_name='{0}'", Helpers.GetHash(tableName, columnName)));
@@ -4539,7 +4538,7 @@ namespace DBUpdater
 
                 DBSchema.Tables["column"].Rows.Remove(drsDb[0]);
 
-                foreach (DataRow dr in drsMkDb)
+                foreach (DataRow dr in drsPkDb)
                 {
                     DBSchema.Tables["primary_key"].Rows.Remove(dr);
                 }
@@ -4592,7 +4591,7 @@ namespace DBUpdater
             {
                 SqlLog.ClearLog();
                 DataRow[] drsDb = DBSchema.Tables["column"].Select(string.Format("table_name='{0}' AND column_name='{1}'", tableName, name));
-                DataRow[] drsMkDb = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, name));
+                DataRow[] drsPkDb = DBSchema.Tables["primary_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, name));
                 DataRow[] drsFkDb = DBSchema.Tables["foreign_key"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, name));
                 DataRow[] drsIDb = DBSchema.Tables["index"].Select(string.Format("table_name='{0}' AND column_name = '{1}'", tableName, name));
 
@@ -4614,7 +4613,7 @@ namespace DBUpdater
                 
                 drsDb[0]["column_name"] = newName;
 
-                foreach (DataRow dr in drsMkDb)
+                foreach (DataRow dr in drsPkDb)
                 {
                     dr["column_name"] = newName;
                 }
@@ -4642,7 +4641,7 @@ namespace DBUpdater
         /// <summary>
         /// True only for a CLOB/VARCHAR2(4000) pair in either order, ignoring case.
         /// </summary>
-        private bool HasEqualFields(string data, string etalon)
+        private bool HasEqualTypes(string data, string etalon)
         {
            return (data.ToLower() == "clob" && etalon.ToLower() == "varchar2(4000)")
             || (data.ToLower() == "varchar2(4000)" && etalon.ToLower() == "clob");

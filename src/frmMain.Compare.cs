@@ -162,7 +162,7 @@ namespace DBUpdater
                         // A clob on one side and a varchar2(4000) on the other counts as the same
                         // type; a nullability or default difference still counts.
                         if ((dr["data_type"].ToString().ToLower() != rows[0]["data_type"].ToString().ToLower()
-                                && !HasEqualFields(dr["data_type"].ToString(), rows[0]["data_type"].ToString()))
+                                && !HasEqualTypes(dr["data_type"].ToString(), rows[0]["data_type"].ToString()))
                             || (dr["nullable"].ToString().ToLower() != rows[0]["nullable"].ToString().ToLower())
                             || (dr["column_default"].ToString().TrimEnd(' ').Trim('(', ')') !=
                                 rows[0]["column_default"].ToString().TrimEnd(' ').Trim('(', ')'))
@@ -188,7 +188,7 @@ namespace DBUpdater
         /// Returns true only for the pair clob and varchar2(4000), in either order and ignoring
         /// case. Every other pair returns false, including two identical types.
         /// </summary>
-        private bool HasEqualFields(string data, string etalon)
+        private bool HasEqualTypes(string data, string etalon)
         {
             return (((data.ToLower() == "clob")&&(etalon.ToLower() == "varchar2(4000)")) ||
                     ((data.ToLower() == "varchar2(4000)") && (etalon.ToLower() == "clob")));
@@ -422,22 +422,22 @@ namespace DBUpdater
                         hash *= hash < 0 ? -1 : 1;
 
 
-                        DataRow[] rows_sec = etalon.Tables["ident_sequence"].Select(string.Format("sequence_name='seq_{0}'", hash));
+                        DataRow[] rows_seq = etalon.Tables["ident_sequence"].Select(string.Format("sequence_name='seq_{0}'", hash));
                         DataRow[] rows_trig = etalon.Tables["ident_trigger"].Select(string.Format("trigger_name='trig_{0}'", hash));
                         // When both objects are missing the identity counts as absent (Orange).
                         // When only one of them is missing, or the seed or step differs from the
                         // sequence, it counts as changed (Red).
-                        if ((rows_sec.Length <= 0)&&(rows_trig.Length <= 0))
+                        if ((rows_seq.Length <= 0)&&(rows_trig.Length <= 0))
                         {
                             PaintTreeNode(tree, "identity: " + dr["table_name"] + "|" + dr["column_name"],
                                               Color.Orange);
                             continue;
                         }
 
-                        if ((rows_trig.Length <= 0) || (rows_sec.Length <= 0) ||
-                            ((rows_sec.Length > 0) &&
-                            ((dr["seed"].ToString() != rows_sec[0]["min_value"].ToString()) ||
-                            (dr["increment"].ToString() != rows_sec[0]["increment_by"].ToString()))))
+                        if ((rows_trig.Length <= 0) || (rows_seq.Length <= 0) ||
+                            ((rows_seq.Length > 0) &&
+                            ((dr["seed"].ToString() != rows_seq[0]["min_value"].ToString()) ||
+                            (dr["increment"].ToString() != rows_seq[0]["increment_by"].ToString()))))
                         {
                             PaintTreeNode(tree, "identity: " + dr["table_name"] + "|" + dr["column_name"], Color.Red);
                         }

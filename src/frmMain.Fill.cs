@@ -172,14 +172,14 @@ namespace DBUpdater
               // the absolute value of the hash of the upper-cased "TABLE|COLUMN" key. Names whose
               // suffix doesn't parse are skipped.
               int hash = tnCol.Name.Remove (0, "column: ".Length).ToUpper ().GetHashCode ();
-              int shash;
-              if (Int32.TryParse (drSeq["sequence_name"].ToString ().Substring (4), out shash))
+              int nameHash;
+              if (Int32.TryParse (drSeq["sequence_name"].ToString ().Substring (4), out nameHash))
               {
                 // Both values are made non-negative so the sign of the hash doesn't affect the
                 // match; an int.MinValue hash stays negative and never matches.
                 hash *= hash > 0 ? 1 : -1;
-                shash *= shash > 0 ? 1 : -1;
-                if (hash == shash)
+                nameHash *= nameHash > 0 ? 1 : -1;
+                if (hash == nameHash)
                 {
                   tnCol.Nodes.Add ("sequence: " + drSeq["sequence_name"],
                     string.Format ("{0}({1}, {2})", drSeq["sequence_name"], drSeq["min_value"], drSeq["increment_by"]), 7, 7);
@@ -201,12 +201,12 @@ namespace DBUpdater
                 // matched against the hash of the key as the tree stores it; the suffix starts
                 // after the first five characters.
                 int hash = tnCol.Name.Remove (0, "column: ".Length).GetHashCode ();
-                int shash;
-                if (Int32.TryParse (drTrg["trigger_name"].ToString ().Substring (5), out shash))
+                int nameHash;
+                if (Int32.TryParse (drTrg["trigger_name"].ToString ().Substring (5), out nameHash))
                 {
                   hash *= hash > 0 ? 1 : -1;
-                  shash *= shash > 0 ? 1 : -1;
-                  if (hash == shash)
+                  nameHash *= nameHash > 0 ? 1 : -1;
+                  if (hash == nameHash)
                   {
                     tnChildNode = tnCol.Nodes.Add ("ident_trigger: " + drTrg["trigger_name"],
                       drTrg["trigger_name"].ToString (), 8, 8);

@@ -115,18 +115,18 @@ namespace DBUpdater
                             // example, a hash of -1234 gives the names seq_1234 and trig_1234. The
                             // same rule is repeated in the "identity" case and must stay in step
                             // with it.
-                            Int32 HCode = String.Format("{0}|{1}", par[0], par[1]).ToUpper().GetHashCode();
-                            HCode = (HCode < 0 ? HCode * -1 : HCode);
-                            DataRow[] drsq = _schemaManager.DBSchema.Tables["ident_sequence"].Select(String.Format("sequence_name='seq_{0}'", HCode));
-                            if (drsq.Length > 0)
-                                clonedNode.Nodes.Add("sequence: " + drsq[0]["sequence_name"], 
-                                    String.Format("{0}({1}, {2})", drsq[0]["sequence_name"], drsq[0]["min_value"], drsq[0]["increment_by"]), 
+                            Int32 hashCode = String.Format("{0}|{1}", par[0], par[1]).ToUpper().GetHashCode();
+                            hashCode = (hashCode < 0 ? hashCode * -1 : hashCode);
+                            DataRow[] drsSeq = _schemaManager.DBSchema.Tables["ident_sequence"].Select(String.Format("sequence_name='seq_{0}'", hashCode));
+                            if (drsSeq.Length > 0)
+                                clonedNode.Nodes.Add("sequence: " + drsSeq[0]["sequence_name"], 
+                                    String.Format("{0}({1}, {2})", drsSeq[0]["sequence_name"], drsSeq[0]["min_value"], drsSeq[0]["increment_by"]), 
                                     7, 7);
 
 
-                            drsq = _schemaManager.DBSchema.Tables["ident_trigger"].Select(String.Format("trigger_name='trig_{0}'", HCode));
-                            if (drsq.Length > 0)
-                                clonedNode.Nodes.Add("ident_trigger: " + drsq[0]["trigger_name"], drsq[0]["trigger_name"].ToString(), 8, 8);
+                            drsSeq = _schemaManager.DBSchema.Tables["ident_trigger"].Select(String.Format("trigger_name='trig_{0}'", hashCode));
+                            if (drsSeq.Length > 0)
+                                clonedNode.Nodes.Add("ident_trigger: " + drsSeq[0]["trigger_name"], drsSeq[0]["trigger_name"].ToString(), 8, 8);
                         }
                         break;
 					case "index":
@@ -256,11 +256,11 @@ namespace DBUpdater
 							else
 							{
                                 par = _selectedDbNode.Name.Remove(0, "identity: ".Length).Split('|');
-                                Int32 HCode = String.Format("{0}|{1}", par[0], par[1]).ToUpper().GetHashCode();
-                                HCode = (HCode < 0 ? HCode * -1 : HCode);
+                                Int32 hashCode = String.Format("{0}|{1}", par[0], par[1]).ToUpper().GetHashCode();
+                                hashCode = (hashCode < 0 ? hashCode * -1 : hashCode);
                                 parentNode.Nodes.Clear();
-                                parentNode.Nodes.Add("sequence: seq_" + HCode, "seq_" + HCode, 7, 7);
-                                parentNode.Nodes.Add("ident_trigger: trig_" + HCode, "trig_" + HCode, 8, 8);
+                                parentNode.Nodes.Add("sequence: seq_" + hashCode, "seq_" + hashCode, 7, 7);
+                                parentNode.Nodes.Add("ident_trigger: trig_" + hashCode, "trig_" + hashCode, 8, 8);
                                 if (tvDbSchema.Nodes.Find("Triggers", false).Length > 0)
                                     parentNode = tvDbSchema.Nodes["Triggers"];
                                 else
