@@ -373,8 +373,9 @@ namespace DBUpdater
                 if (!unsafe_mode) { _cm.CommitTransaction(); }
                 _cm.CheckConnection(ConnectionState.Closed);
                 // The schema is reloaded after the commit so PatchSqlIdentities compares against
-                // the columns, keys and indexes that now exist.
-                LoadDBSchema();
+                // the columns, keys and indexes that now exist; in script-only mode nothing was
+                // run, so it compares against the copy the steps above kept up to date.
+                if (!scriptOnly) { LoadDBSchema(); }
                 // SQL Server identities run after the main transaction because AddSqlIdentity
                 // rebuilds whole tables and opens its own transaction per identity.
                 PatchSqlIdentities();

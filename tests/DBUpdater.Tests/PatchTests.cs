@@ -73,6 +73,8 @@ namespace DBUpdater.Tests
             string log = Kit.Get<RichTextBox>(form, "rtbSql").Text;
             Assert.Contains("ALTER TABLE [Customers] ADD [Phone]", log);
             Assert.Contains("CREATE PROCEDURE GetCustomerOrders", log);
+            // Products is created with its identity by the script, so it is not rebuilt for it.
+            Assert.DoesNotContain("TRUNCATE TABLE [Products]", log);
             Assert.Equal("", Kit.Journal(dir, "Shop"));
         }
 
