@@ -391,9 +391,9 @@ namespace DBUpdater
                 MessageBox.Show(string.Format("Patch error: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // The schema is reloaded again so the in-memory DB copy matches the database even if
-            // the patch threw part way; in script-only mode nothing changed, so the reload is
-            // skipped.
-            if (!scriptOnly) { LoadDBSchema(); }
+            // the patch threw part way, and after a script-only run, whose steps kept the copy
+            // as if their statements had run.
+            LoadDBSchema();
             // Every option is reset to enabled after a run, so unchecked options apply to one
             // patch only; the keys are kept so later lookups still find them.
             Dictionary<string, bool> options = new Dictionary<string, bool>();

@@ -76,6 +76,9 @@ namespace DBUpdater.Tests
             // Products is created with its identity by the script, so it is not rebuilt for it.
             Assert.DoesNotContain("TRUNCATE TABLE [Products]", log);
             Assert.Equal("", Kit.Journal(dir, "Shop"));
+            // The script ran nothing, so a patch after it still creates the new table.
+            Kit.Answer(() => Kit.Click(form, "patchSchema_Click"));
+            Assert.Contains("CREATE TABLE [Products]", Kit.Journal(dir, "Shop"));
         }
 
         [Fact]
